@@ -1,0 +1,56 @@
+using System;
+using UnityEngine;
+using SharedEngine;
+using SharedEngine.Game;
+
+public class 은둔고수 : RedBuffScript
+{
+	public override short ParamType { get { return 0; } }
+	
+	public override float GetLifeTime()
+	{
+		return 0; 
+	}
+	
+	public override float GetRepeatTime()
+	{
+		return 0;
+	}
+	
+	public override void OnBegin()
+	{
+		// Each value added here is negated in OnEnd from the same params. A change to one side
+		// needs the matching change to the other.
+		Receiver.Status.Add(StatusType.STAT, ValueType.DEF_RATE, RedParam[Param.Value1], true);
+		
+		int value = RedParam[Param.ARTR_Value];
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보중, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보실명, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보화상, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보독, value);
+	}
+	
+	public override void OnRepeat() 
+	{
+	}
+	
+	public override void OnUpdate() 
+	{
+	}
+	
+	public override void OnEnd()
+	{
+		Receiver.Status.Add(StatusType.STAT, ValueType.DEF_RATE, -RedParam[Param.Value1], true);
+		
+		// The negated value reverses exactly what OnBegin added to each of the four states.
+		int value = RedParam[Param.ARTR_Value] * -1;
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보중, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보실명, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보화상, value);
+		ActorScript.AddResistAbnormal(Receiver, Abnormal.보보독, value);
+	}
+
+	public override void OnReset()
+	{
+	}
+}

@@ -1,3 +1,4 @@
+using SharedEngine;
 using System.Collections;
 using SharedEngine.Game;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using SharedEngine;
 using SharedEngine.Game;
 using SharedEngine.Input;
 using UnityEngine;

@@ -1,3 +1,4 @@
+using SharedEngine;
 using UnityEngine;
 
 /// <summary>

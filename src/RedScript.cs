@@ -33,7 +33,7 @@ public class RedScript
             // time reset instead.
             if (current.Name == newBuff.Name)
             {
-                current.OverlapCnt += current.OverlapCnt;
+                current.OverlapCnt += newBuff.OverlapCnt;
                 current.Reset();
             }
 

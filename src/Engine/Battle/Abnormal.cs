@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// An abnormal state, or a set of them: one bit each, more than a 64-bit enum holds, so a small class
+/// with static members and set operators. Spellings of one state are aliases of one member.
+/// </summary>
+public class Abnormal
+{
+    // Declared before the members, which register themselves in it as they are made.
+    private static readonly Dictionary<string, Abnormal> s_byName = new Dictionary<string, Abnormal>();
+
+    public static readonly Abnormal AIRBORNE = new Abnormal(0, "AIRBORNE");
+    public static readonly Abnormal ATKUP = new Abnormal(1, "ATKUP");
+    public static readonly Abnormal BACKSTAB = new Abnormal(2, "BACKSTAB");
+    public static readonly Abnormal BLEEDING = new Abnormal(3, "BLEEDING");
+    public static readonly Abnormal BLOOD = new Abnormal(4, "BLOOD");
+    public static readonly Abnormal BURN = new Abnormal(5, "BURN");
+    public static readonly Abnormal Burning = new Abnormal(6, "Burning");
+    public static readonly Abnormal COLD = new Abnormal(7, "COLD");
+    public static readonly Abnormal Cant_Atk = new Abnormal(8, "Cant_Atk");
+    public static readonly Abnormal Chaos = new Abnormal(9, "Chaos");
+    public static readonly Abnormal Charm = new Abnormal(10, "Charm");
+    public static readonly Abnormal Confusion = new Abnormal(11, "Confusion");
+    public static readonly Abnormal DARK = new Abnormal(12, "DARK");
+    public static readonly Abnormal Damned = new Abnormal(13, "Damned");
+    public static readonly Abnormal FEAR = new Abnormal(14, "FEAR");
+    public static readonly Abnormal FREEZE = new Abnormal(15, "FREEZE");
+    public static readonly Abnormal FROZEN = new Abnormal(16, "FROZEN");
+    public static readonly Abnormal GunJa = new Abnormal(17, "GunJa");
+    public static readonly Abnormal Healing = new Abnormal(18, "Healing");
+    public static readonly Abnormal KNOCKBACK = new Abnormal(19, "KNOCKBACK");
+    public static readonly Abnormal Laid = new Abnormal(20, "Laid");
+    public static readonly Abnormal NONE = new Abnormal(-1, "NONE");
+    public static readonly Abnormal NORMAL = new Abnormal(21, "NORMAL");
+    public static readonly Abnormal PETRIFACTION = new Abnormal(22, "PETRIFACTION");
+    public static readonly Abnormal Pain = new Abnormal(23, "Pain");
+    public static readonly Abnormal Paralysis = new Abnormal(24, "Paralysis");
+    public static readonly Abnormal Poison = new Abnormal(25, "Poison");
+    public static readonly Abnormal QUALITY_DOWN_WITHOUT_SMOKE = new Abnormal(26, "QUALITY_DOWN_WITHOUT_SMOKE");
+    public static readonly Abnormal RESTRAIN = new Abnormal(27, "RESTRAIN");
+    public static readonly Abnormal Rebound = new Abnormal(28, "Rebound");
+    public static readonly Abnormal Regidity = new Abnormal(29, "Regidity");
+    public static readonly Abnormal ResistAirborne = new Abnormal(30, "ResistAirborne");
+    public static readonly Abnormal ResistFear = new Abnormal(31, "ResistFear");
+    public static readonly Abnormal ResistForzen = new Abnormal(32, "ResistForzen");
+    public static readonly Abnormal ResistHold = new Abnormal(33, "ResistHold");
+    public static readonly Abnormal ResistKnockBack = new Abnormal(34, "ResistKnockBack");
+    public static readonly Abnormal ResistPoison = new Abnormal(35, "ResistPoison");
+    public static readonly Abnormal ResistSilence = new Abnormal(36, "ResistSilence");
+    public static readonly Abnormal ResistSlow = new Abnormal(37, "ResistSlow");
+    public static readonly Abnormal ResistStun = new Abnormal(38, "ResistStun");
+    public static readonly Abnormal SERIOUSLY = new Abnormal(39, "SERIOUSLY");
+    public static readonly Abnormal SHOCK = new Abnormal(40, "SHOCK");
+    public static readonly Abnormal SHUFFLE = new Abnormal(41, "SHUFFLE");
+    public static readonly Abnormal SILENCE = new Abnormal(42, "SILENCE");
+    public static readonly Abnormal SILENT_90_PERCENT = new Abnormal(43, "SILENT_90_PERCENT");
+    public static readonly Abnormal SLOW = new Abnormal(44, "SLOW");
+    public static readonly Abnormal STONE = new Abnormal(45, "STONE");
+    public static readonly Abnormal STUN = new Abnormal(46, "STUN");
+    public static readonly Abnormal Sleep = new Abnormal(47, "Sleep");
+    public static readonly Abnormal TEMPTATION = new Abnormal(48, "TEMPTATION");
+    public static readonly Abnormal TOXIC = new Abnormal(49, "TOXIC");
+    public static readonly Abnormal Turn = new Abnormal(50, "Turn");
+    public static readonly Abnormal Venom = new Abnormal(51, "Venom");
+    public static readonly Abnormal Weak = new Abnormal(52, "Weak");
+    public static readonly Abnormal bleed = new Abnormal(53, "bleed");
+    public static readonly Abnormal blind = new Abnormal(54, "blind");
+    public static readonly Abnormal cc = new Abnormal(55, "cc");
+    public static readonly Abnormal curse = new Abnormal(56, "curse");
+    public static readonly Abnormal fire = new Abnormal(57, "fire");
+    public static readonly Abnormal knockDown = new Abnormal(58, "knockDown");
+    public static readonly Abnormal oozing = new Abnormal(59, "oozing");
+    public static readonly Abnormal petrif = new Abnormal(60, "petrif");
+    public static readonly Abnormal taunt = new Abnormal(61, "taunt");
+    public static readonly Abnormal wound = new Abnormal(62, "wound");
+    public static readonly Abnormal 기절 = new Abnormal(63, "기절");
+    public static readonly Abnormal 독 = new Abnormal(64, "독");
+    public static readonly Abnormal 둔화 = new Abnormal(65, "둔화");
+    public static readonly Abnormal 방깍 = new Abnormal(66, "방깍");
+    public static readonly Abnormal 방어력감소 = new Abnormal(67, "방어력감소");
+    public static readonly Abnormal 보보감전 = new Abnormal(68, "보보감전");
+    public static readonly Abnormal 보보독 = new Abnormal(69, "보보독");
+    public static readonly Abnormal 보보실명 = new Abnormal(70, "보보실명");
+    public static readonly Abnormal 보보은폐 = new Abnormal(71, "보보은폐");
+    public static readonly Abnormal 보보중 = new Abnormal(72, "보보중");
+    public static readonly Abnormal 보보중독 = new Abnormal(73, "보보중독");
+    public static readonly Abnormal 보보질병 = new Abnormal(74, "보보질병");
+    public static readonly Abnormal 보보혼란 = new Abnormal(75, "보보혼란");
+    public static readonly Abnormal 보보화상 = new Abnormal(76, "보보화상");
+    public static readonly Abnormal 실명 = new Abnormal(77, "실명");
+    public static readonly Abnormal 출혈 = new Abnormal(78, "출혈");
+    public static readonly Abnormal 침묵 = new Abnormal(79, "침묵");
+    public static readonly Abnormal 파쇄 = new Abnormal(80, "파쇄");
+    public static readonly Abnormal 혼돈 = new Abnormal(81, "혼돈");
+    public static readonly Abnormal 화상 = new Abnormal(82, "화상");
+    public static readonly Abnormal Bleeding = BLEEDING;
+    public static readonly Abnormal Burn = BURN;
+    public static readonly Abnormal Fear = FEAR;
+    public static readonly Abnormal Freeze = FREEZE;
+    public static readonly Abnormal None = NONE;
+    public static readonly Abnormal Slow = SLOW;
+    public static readonly Abnormal Stun = STUN;
+    public static readonly Abnormal airborne = AIRBORNE;
+    public static readonly Abnormal charm = Charm;
+    public static readonly Abnormal cold = COLD;
+    public static readonly Abnormal confusion = Confusion;
+    public static readonly Abnormal fear = FEAR;
+    public static readonly Abnormal freeze = FREEZE;
+    public static readonly Abnormal frozen = FROZEN;
+    public static readonly Abnormal knockBack = KNOCKBACK;
+    public static readonly Abnormal knockback = KNOCKBACK;
+    public static readonly Abnormal none = NONE;
+    public static readonly Abnormal poison = Poison;
+    public static readonly Abnormal silence = SILENCE;
+    public static readonly Abnormal sleep = Sleep;
+    public static readonly Abnormal slow = SLOW;
+    public static readonly Abnormal stone = STONE;
+    public static readonly Abnormal stun = STUN;
+
+    private readonly ulong m_low;
+    private readonly ulong m_high;
+    private readonly string m_name;
+
+    private Abnormal(int bit, string name)
+    {
+        if (bit >= 0 && bit < 64) m_low = 1UL << bit;
+        else if (bit >= 64) m_high = 1UL << (bit - 64);
+        m_name = name;
+        s_byName[name] = this;
+    }
+
+    private Abnormal(ulong low, ulong high)
+    {
+        m_low = low;
+        m_high = high;
+    }
+
+    public bool IsNone
+    {
+        get { return 0 == m_low && 0 == m_high; }
+    }
+
+    /// <summary>The member of that spelling, or null.</summary>
+    public static Abnormal Parse(string name)
+    {
+        Abnormal found;
+        return !string.IsNullOrEmpty(name) && s_byName.TryGetValue(name, out found) ? found : null;
+    }
+
+    /// <summary>True when any state of other is in this set.</summary>
+    public bool Overlaps(Abnormal other)
+    {
+        return null != other && (0 != (m_low & other.m_low) || 0 != (m_high & other.m_high));
+    }
+
+    /// <summary>The single states this set holds, each as its first-declared member.</summary>
+    public IEnumerable<Abnormal> States
+    {
+        get
+        {
+            HashSet<Abnormal> seen = new HashSet<Abnormal>();
+            foreach (Abnormal member in s_byName.Values)
+                if (!member.IsNone && Overlaps(member) && (member & this) == member && seen.Add(member))
+                    yield return member;
+        }
+    }
+
+    public static Abnormal operator |(Abnormal a, Abnormal b)
+    {
+        return new Abnormal((a?.m_low ?? 0) | (b?.m_low ?? 0), (a?.m_high ?? 0) | (b?.m_high ?? 0));
+    }
+
+    public static Abnormal operator &(Abnormal a, Abnormal b)
+    {
+        return new Abnormal((a?.m_low ?? 0) & (b?.m_low ?? 0), (a?.m_high ?? 0) & (b?.m_high ?? 0));
+    }
+
+    public static Abnormal operator ~(Abnormal a)
+    {
+        return new Abnormal(~(a?.m_low ?? 0), ~(a?.m_high ?? 0));
+    }
+
+    public static bool operator ==(Abnormal a, Abnormal b)
+    {
+        if (ReferenceEquals(a, b)) return true;
+        if (ReferenceEquals(a, null) || ReferenceEquals(b, null)) return false;
+        return a.m_low == b.m_low && a.m_high == b.m_high;
+    }
+
+    public static bool operator !=(Abnormal a, Abnormal b)
+    {
+        return !(a == b);
+    }
+
+    public override bool Equals(object obj)
+    {
+        return this == obj as Abnormal;
+    }
+
+    public override int GetHashCode()
+    {
+        return (m_low ^ m_high).GetHashCode();
+    }
+
+    public override string ToString()
+    {
+        if (null != m_name) return m_name;
+        List<string> names = new List<string>();
+        foreach (Abnormal state in States) names.Add(state.m_name);
+        return names.Count == 0 ? "NONE" : string.Join("|", names);
+    }
+}

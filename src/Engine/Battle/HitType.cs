@@ -1,0 +1,7 @@
+namespace Red
+{
+    public enum HitType
+    {
+        Normal,
+    }
+}

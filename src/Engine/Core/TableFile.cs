@@ -1,0 +1,63 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace SharedEngine
+{
+    /// <summary>
+    /// Reads a tab-separated table from the Data folder beside the assembly: the first line names the
+    /// columns, '#' starts a comment line, and each row maps column names to cells.
+    /// </summary>
+    public static class TableFile
+    {
+        public static List<Dictionary<string, string>> Load(string fileName)
+        {
+            string path = Path.Combine(AppContext.BaseDirectory, "Data", fileName);
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
+            string[] header = null;
+            foreach (string line in File.ReadAllLines(path))
+            {
+                if (line.Trim().Length == 0 || line.StartsWith("#"))
+                    continue;
+                string[] cells = line.Split('\t');
+                if (null == header)
+                {
+                    header = cells;
+                    continue;
+                }
+                Dictionary<string, string> row = new Dictionary<string, string>();
+                for (int i = 0; i < header.Length; ++i)
+                    row[header[i].Trim()] = i < cells.Length ? cells[i].Trim() : "";
+                rows.Add(row);
+            }
+            return rows;
+        }
+
+        public static int Int(Dictionary<string, string> row, string column)
+        {
+            string cell;
+            int value;
+            return row.TryGetValue(column, out cell) && int.TryParse(cell, out value) ? value : 0;
+        }
+
+        public static float Float(Dictionary<string, string> row, string column)
+        {
+            string cell;
+            float value;
+            return row.TryGetValue(column, out cell) && float.TryParse(cell, System.Globalization.NumberStyles.Float,
+                System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0f;
+        }
+
+        public static string Text(Dictionary<string, string> row, string column)
+        {
+            string cell;
+            return row.TryGetValue(column, out cell) ? cell : "";
+        }
+
+        /// <summary>A cell holding a list separated by ';' (empty parts dropped).</summary>
+        public static string[] List(Dictionary<string, string> row, string column)
+        {
+            return Text(row, column).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+    }
+}

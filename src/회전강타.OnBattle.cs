@@ -1,0 +1,8 @@
+/// <summary>The missing half of the partial class: its battle observer. SKELETON: filled by the battle part.</summary>
+public partial class 회전강타
+{
+    private void OnBattle(BattleMsg battleMsg)
+    {
+        throw new System.NotImplementedException();
+    }
+}

@@ -50,6 +50,10 @@ namespace SharedEngine
         public ISkillScript Script { get; private set; }
 
         public void Use(bool flag) { throw new NotImplementedException(); }
+        /// <summary>A passive skill is used by the AI beside its active ones.</summary>
+        public bool IsPassive { get { throw new NotImplementedException(); } }
+        /// <summary>True when the cool-down is over and the script's condition (the AI one when byAI) says it can be cast.</summary>
+        public bool IsAvailable(bool byAI) { throw new NotImplementedException(); }
     }
 
     /// <summary>The skill table. SKELETON: filled by the action part.</summary>

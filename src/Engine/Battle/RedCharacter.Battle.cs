@@ -7,6 +7,10 @@ public partial class RedCharacter
     public Status Status { get; private set; }
     public BuffManager BuffManager { get; private set; }
     public int[] DynamicProperty { get; private set; }
+    /// <summary>Seconds between two normal attacks, after the attack-speed stats (ApplyAtkSpd refreshes it).</summary>
+    public float AtkInterval { get { throw new NotImplementedException(); } }
+    /// <summary>Units a second, after the move-speed stats (ApplyMoveSpd refreshes it and sets MoveController.Speed).</summary>
+    public float MoveSpeed { get { throw new NotImplementedException(); } }
     public int HitRatio { get { throw new NotImplementedException(); } }
 
     public void AddDeadCallback(Action<RedCharacter> callback) { throw new NotImplementedException(); }

@@ -78,6 +78,36 @@ public partial class RedCharacter : MonoBehaviour
         UpdateAI();
     }
 
+    /// <summary>The battle part calls this when HP reaches 0: the action and AI parts react.</summary>
+    internal void NotifyDead()
+    {
+        DeadAction();
+        DeadAI();
+    }
+
+    /// <summary>The battle part calls this when a hit from attacker has taken HP (the AI part keeps aggro).</summary>
+    internal void NotifyDamaged(RedCharacter attacker, int value)
+    {
+        DamagedAI(attacker, value);
+    }
+
+    /// <summary>The action part calls this when an action state ends (the AI part is told its name).</summary>
+    internal void NotifyActionEnded(string state)
+    {
+        ActionEndedAI(state);
+    }
+
+    /// <summary>The action part calls this when the character is paused for a time (the AI part pauses too).</summary>
+    internal void NotifyPaused(float time)
+    {
+        PausedAI(time);
+    }
+
+    partial void DeadAction();
+    partial void DeadAI();
+    partial void DamagedAI(RedCharacter attacker, int value);
+    partial void ActionEndedAI(string state);
+    partial void PausedAI(float time);
     partial void InitBattle();
     partial void InitAction();
     partial void InitAI();

@@ -1,8 +1,11 @@
-/// <summary>The missing half of the partial class: its battle observer. SKELETON: filled by the battle part.</summary>
+/// <summary>The missing half of the partial class: its battle observer.</summary>
 public partial class ImmuneDebuff
 {
+    /// <summary>While the buff lasts the receiver is immune to debuffs: a hit it takes brings no abnormal state.</summary>
     private void OnBattle(BattleMsg battleMsg)
     {
-        throw new System.NotImplementedException();
+        if (BattleMsgType.Attack != battleMsg.MsgType)
+            return;
+        battleMsg.Abnormal = Abnormal.NONE;
     }
 }

@@ -1,8 +1,11 @@
-/// <summary>The missing half of the partial class: its battle observer. SKELETON: filled by the battle part.</summary>
+/// <summary>The missing half of the partial class: its battle observer.</summary>
 public partial class 회전강타
 {
+    /// <summary>OnBegin cleared the debuffs; while the buff lasts a hit taken brings no new abnormal state.</summary>
     private void OnBattle(BattleMsg battleMsg)
     {
-        throw new System.NotImplementedException();
+        if (BattleMsgType.Attack != battleMsg.MsgType)
+            return;
+        battleMsg.Abnormal = Abnormal.NONE;
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 
 /// <summary>
 /// An abnormal state, or a set of them: one bit each, more than a 64-bit enum holds, so a small class
@@ -6,13 +7,14 @@ using System.Collections.Generic;
 /// </summary>
 public class Abnormal
 {
-    // Declared before the members, which register themselves in it as they are made.
-    private static readonly Dictionary<string, Abnormal> s_byName = new Dictionary<string, Abnormal>();
+    // Declared before the members, which add themselves to it as they are made.
+    private static readonly List<Abnormal> s_states = new List<Abnormal>();
+    // Every spelling (aliases too), filled on first use.
+    private static Dictionary<string, Abnormal> s_byName;
 
     public static readonly Abnormal AIRBORNE = new Abnormal(0, "AIRBORNE");
     public static readonly Abnormal ATKUP = new Abnormal(1, "ATKUP");
     public static readonly Abnormal BACKSTAB = new Abnormal(2, "BACKSTAB");
-    public static readonly Abnormal BLEEDING = new Abnormal(3, "BLEEDING");
     public static readonly Abnormal BLOOD = new Abnormal(4, "BLOOD");
     public static readonly Abnormal BURN = new Abnormal(5, "BURN");
     public static readonly Abnormal Burning = new Abnormal(6, "Burning");
@@ -24,31 +26,19 @@ public class Abnormal
     public static readonly Abnormal DARK = new Abnormal(12, "DARK");
     public static readonly Abnormal Damned = new Abnormal(13, "Damned");
     public static readonly Abnormal FEAR = new Abnormal(14, "FEAR");
-    public static readonly Abnormal FREEZE = new Abnormal(15, "FREEZE");
     public static readonly Abnormal FROZEN = new Abnormal(16, "FROZEN");
     public static readonly Abnormal GunJa = new Abnormal(17, "GunJa");
     public static readonly Abnormal Healing = new Abnormal(18, "Healing");
     public static readonly Abnormal KNOCKBACK = new Abnormal(19, "KNOCKBACK");
     public static readonly Abnormal Laid = new Abnormal(20, "Laid");
     public static readonly Abnormal NONE = new Abnormal(-1, "NONE");
-    public static readonly Abnormal NORMAL = new Abnormal(21, "NORMAL");
     public static readonly Abnormal PETRIFACTION = new Abnormal(22, "PETRIFACTION");
     public static readonly Abnormal Pain = new Abnormal(23, "Pain");
     public static readonly Abnormal Paralysis = new Abnormal(24, "Paralysis");
-    public static readonly Abnormal Poison = new Abnormal(25, "Poison");
     public static readonly Abnormal QUALITY_DOWN_WITHOUT_SMOKE = new Abnormal(26, "QUALITY_DOWN_WITHOUT_SMOKE");
     public static readonly Abnormal RESTRAIN = new Abnormal(27, "RESTRAIN");
     public static readonly Abnormal Rebound = new Abnormal(28, "Rebound");
     public static readonly Abnormal Regidity = new Abnormal(29, "Regidity");
-    public static readonly Abnormal ResistAirborne = new Abnormal(30, "ResistAirborne");
-    public static readonly Abnormal ResistFear = new Abnormal(31, "ResistFear");
-    public static readonly Abnormal ResistForzen = new Abnormal(32, "ResistForzen");
-    public static readonly Abnormal ResistHold = new Abnormal(33, "ResistHold");
-    public static readonly Abnormal ResistKnockBack = new Abnormal(34, "ResistKnockBack");
-    public static readonly Abnormal ResistPoison = new Abnormal(35, "ResistPoison");
-    public static readonly Abnormal ResistSilence = new Abnormal(36, "ResistSilence");
-    public static readonly Abnormal ResistSlow = new Abnormal(37, "ResistSlow");
-    public static readonly Abnormal ResistStun = new Abnormal(38, "ResistStun");
     public static readonly Abnormal SERIOUSLY = new Abnormal(39, "SERIOUSLY");
     public static readonly Abnormal SHOCK = new Abnormal(40, "SHOCK");
     public static readonly Abnormal SHUFFLE = new Abnormal(41, "SHUFFLE");
@@ -63,7 +53,6 @@ public class Abnormal
     public static readonly Abnormal Turn = new Abnormal(50, "Turn");
     public static readonly Abnormal Venom = new Abnormal(51, "Venom");
     public static readonly Abnormal Weak = new Abnormal(52, "Weak");
-    public static readonly Abnormal bleed = new Abnormal(53, "bleed");
     public static readonly Abnormal blind = new Abnormal(54, "blind");
     public static readonly Abnormal cc = new Abnormal(55, "cc");
     public static readonly Abnormal curse = new Abnormal(56, "curse");
@@ -93,10 +82,24 @@ public class Abnormal
     public static readonly Abnormal 파쇄 = new Abnormal(80, "파쇄");
     public static readonly Abnormal 혼돈 = new Abnormal(81, "혼돈");
     public static readonly Abnormal 화상 = new Abnormal(82, "화상");
-    public static readonly Abnormal Bleeding = BLEEDING;
+    public static readonly Abnormal BLEEDING = BLOOD;
+    public static readonly Abnormal NORMAL = NONE;
+    public static readonly Abnormal Poison = TOXIC;
+    public static readonly Abnormal FREEZE = FROZEN;
+    public static readonly Abnormal bleed = BLOOD;
+    public static readonly Abnormal ResistAirborne = AIRBORNE;
+    public static readonly Abnormal ResistFear = FEAR;
+    public static readonly Abnormal ResistForzen = FROZEN;
+    public static readonly Abnormal ResistHold = RESTRAIN;
+    public static readonly Abnormal ResistKnockBack = KNOCKBACK;
+    public static readonly Abnormal ResistPoison = TOXIC;
+    public static readonly Abnormal ResistSilence = SILENCE;
+    public static readonly Abnormal ResistSlow = SLOW;
+    public static readonly Abnormal ResistStun = STUN;
+    public static readonly Abnormal Bleeding = BLOOD;
     public static readonly Abnormal Burn = BURN;
     public static readonly Abnormal Fear = FEAR;
-    public static readonly Abnormal Freeze = FREEZE;
+    public static readonly Abnormal Freeze = FROZEN;
     public static readonly Abnormal None = NONE;
     public static readonly Abnormal Slow = SLOW;
     public static readonly Abnormal Stun = STUN;
@@ -105,17 +108,28 @@ public class Abnormal
     public static readonly Abnormal cold = COLD;
     public static readonly Abnormal confusion = Confusion;
     public static readonly Abnormal fear = FEAR;
-    public static readonly Abnormal freeze = FREEZE;
+    public static readonly Abnormal freeze = FROZEN;
     public static readonly Abnormal frozen = FROZEN;
     public static readonly Abnormal knockBack = KNOCKBACK;
     public static readonly Abnormal knockback = KNOCKBACK;
     public static readonly Abnormal none = NONE;
-    public static readonly Abnormal poison = Poison;
+    public static readonly Abnormal poison = TOXIC;
     public static readonly Abnormal silence = SILENCE;
     public static readonly Abnormal sleep = Sleep;
     public static readonly Abnormal slow = SLOW;
     public static readonly Abnormal stone = STONE;
     public static readonly Abnormal stun = STUN;
+
+    /// <summary>The states whose own buff script plays them, with the param that holds their time.</summary>
+    private static readonly (Abnormal state, Param time, string buff)[] s_scripts =
+    {
+        (BLOOD, Param.bloodTime, "Blood"), (BURN, Param.burnTime, "Burn"), (COLD, Param.coldTime, "Cold"),
+        (DARK, Param.darkTime, "Dark"), (FEAR, Param.fearTime, "Fear"), (FROZEN, Param.frozenTime, "Frozen"),
+        (RESTRAIN, Param.restrainTime, "Restrain"), (SERIOUSLY, Param.seriouslyTime, "Seriously"),
+        (SHOCK, Param.shockTime, "Shock"), (SILENCE, Param.silenceTime, "Silence"), (SLOW, Param.slowTime, "Slow"),
+        (STONE, Param.stoneTime, "Stone"), (STUN, Param.stunTime, "Stun"), (TEMPTATION, Param.temptationTime, "Temptation"),
+        (TOXIC, Param.toxicTime, "Poison"),
+    };
 
     private readonly ulong m_low;
     private readonly ulong m_high;
@@ -126,7 +140,7 @@ public class Abnormal
         if (bit >= 0 && bit < 64) m_low = 1UL << bit;
         else if (bit >= 64) m_high = 1UL << (bit - 64);
         m_name = name;
-        s_byName[name] = this;
+        if (bit >= 0) s_states.Add(this);
     }
 
     private Abnormal(ulong low, ulong high)
@@ -143,8 +157,46 @@ public class Abnormal
     /// <summary>The member of that spelling, or null.</summary>
     public static Abnormal Parse(string name)
     {
+        if (null == s_byName)
+        {
+            s_byName = new Dictionary<string, Abnormal>();
+            foreach (FieldInfo field in typeof(Abnormal).GetFields(BindingFlags.Public | BindingFlags.Static))
+                s_byName[field.Name] = (Abnormal)field.GetValue(null);
+        }
         Abnormal found;
-        return !string.IsNullOrEmpty(name) && s_byName.TryGetValue(name, out found) ? found : null;
+        return !string.IsNullOrEmpty(name) && s_byName.TryGetValue(name.Trim(), out found) ? found : null;
+    }
+
+    /// <summary>
+    /// The states a script is given: the names listed (';', ',' or '|' between them) or, when there are
+    /// none, every state whose time the param holds (stunTime for STUN, toxicTime for TOXIC, ...).
+    /// </summary>
+    public static Abnormal From(RedParam param, string names)
+    {
+        Abnormal result = NONE;
+        if (!string.IsNullOrEmpty(names))
+        {
+            foreach (string name in names.Split(';', ',', '|'))
+                result |= Parse(name);
+            return result;
+        }
+        if (null != param)
+            foreach (var entry in s_scripts)
+                if (0 < param[entry.time])
+                    result |= entry.state;
+        return result;
+    }
+
+    /// <summary>The name of the buff that plays this single state, or null when no script plays it.</summary>
+    public string BuffName
+    {
+        get
+        {
+            foreach (var entry in s_scripts)
+                if (entry.state == this)
+                    return entry.buff;
+            return null;
+        }
     }
 
     /// <summary>True when any state of other is in this set.</summary>
@@ -153,15 +205,14 @@ public class Abnormal
         return null != other && (0 != (m_low & other.m_low) || 0 != (m_high & other.m_high));
     }
 
-    /// <summary>The single states this set holds, each as its first-declared member.</summary>
+    /// <summary>The single states this set holds.</summary>
     public IEnumerable<Abnormal> States
     {
         get
         {
-            HashSet<Abnormal> seen = new HashSet<Abnormal>();
-            foreach (Abnormal member in s_byName.Values)
-                if (!member.IsNone && Overlaps(member) && (member & this) == member && seen.Add(member))
-                    yield return member;
+            foreach (Abnormal state in s_states)
+                if (Overlaps(state))
+                    yield return state;
         }
     }
 

@@ -287,24 +287,26 @@ public enum AtkAttribute
 	direct = Direct,
 }
 
+/// <summary>A battle message's kind: a hit (attack, damage) or a heal; the other spellings are aliases.</summary>
 public enum BattleMsgType
 {
-	ATTACK = 0,
-	DAMAGE = 1,
-	Dmg = 2,
-	HEAL = 3,
-	HIT = 4,
-	Attack = ATTACK,
-	Damage = DAMAGE,
-	Heal = HEAL,
-	attack = ATTACK,
+	Attack = 0,
+	Heal = 1,
+	ATTACK = Attack,
+	attack = Attack,
+	DAMAGE = Attack,
+	Damage = Attack,
+	Dmg = Attack,
+	HIT = Attack,
+	HEAL = Heal,
 }
 
+/// <summary>How a hit came out.</summary>
 public enum ResultAttribute
 {
-	Cri = 0,
-	DODGE = 1,
-	NORMAL = 2,
+	NORMAL = 0,
+	Cri = 1,
+	DODGE = 2,
 }
 
 public enum AtkRatio

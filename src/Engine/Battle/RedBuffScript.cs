@@ -1,6 +1,6 @@
 using SharedEngine.Game;
 
-/// <summary>The base of every buff script. SKELETON: filled by the battle part.</summary>
+/// <summary>The base of every buff script: who gave it, who has it (its Actor), its params and its table row.</summary>
 public abstract class RedBuffScript : ActorScript, IBuffScript
 {
     public RedCharacter Sender { get; private set; }
@@ -16,4 +16,13 @@ public abstract class RedBuffScript : ActorScript, IBuffScript
     public abstract void OnUpdate();
     public abstract void OnEnd();
     public abstract void OnReset();
+
+    internal void Init(RedCharacter sender, RedCharacter receiver, RedParam param, BuffTable.Property property)
+    {
+        Sender = sender;
+        Receiver = receiver;
+        RedParam = param;
+        Property = property;
+        SetActor(receiver);
+    }
 }

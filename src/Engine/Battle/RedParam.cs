@@ -25,4 +25,15 @@ public class RedParam
         }
         set { m_values[p] = value; }
     }
+
+    /// <summary>A copy of param (none: an empty set) with defaults filling the params it does not hold.</summary>
+    public static RedParam WithDefaults(RedParam param, RedParam defaults)
+    {
+        RedParam result = new RedParam(param);
+        if (null != defaults)
+            foreach (KeyValuePair<Param, int> pair in defaults.m_values)
+                if (!result.m_values.ContainsKey(pair.Key))
+                    result.m_values[pair.Key] = pair.Value;
+        return result;
+    }
 }

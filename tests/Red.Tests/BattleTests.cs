@@ -1,0 +1,297 @@
+using System.Collections.Generic;
+using System.Linq;
+using SharedEngine.Game;
+using Xunit;
+
+namespace Red.Tests
+{
+    /// <summary>The battle part: buffs of jobs J02-J11 by their table names, and the rules they rest on.</summary>
+    public class BattleTests
+    {
+        /// <summary>A Soldier (1500 HP, Atk 80, Def 20) with no critical and no dodge chance, so hits are exact.</summary>
+        private static RedCharacter Calm(string tag, float x = 0f)
+        {
+            RedCharacter actor = Scene.Spawn("Soldier", tag, x);
+            actor.Status.Add(StatusType.Base, ValueType.Critical, -actor.Status.GetValue(StatusType.Total, ValueType.Critical));
+            actor.Status.Add(StatusType.Base, ValueType.Dodge, -actor.Status.GetValue(StatusType.Total, ValueType.Dodge));
+            return actor;
+        }
+
+        private static int Dodge(RedCharacter actor)
+        {
+            return actor.Status.GetValue(StatusType.Total, ValueType.Dodge);
+        }
+
+        [Fact]
+        public void J02_AddStatusRatioSpeedsUpForItsLifetimeThenRestores()
+        {
+            Scene.New();
+            RedCharacter soldier = Calm("Enemy");
+            ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
+            Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
+            Assert.Equal(4.8f, soldier.MoveSpeed, 3);
+            Scene.Run(5.1f);
+            Assert.Empty(soldier.BuffManager.Buffs);
+            Assert.Equal(1f, soldier.AtkInterval, 3);
+            Assert.Equal(4f, soldier.MoveSpeed, 3);
+        }
+
+        [Fact]
+        public void J03_PassiveHpAndResistanceComeOffExactly()
+        {
+            Scene.New();
+            RedCharacter soldier = Calm("Enemy");
+            ActorScript.Buff(soldier, soldier, "천봉원수", null);
+            Assert.Equal(2000, soldier.Status.MaxHP);
+            Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
+            soldier.RemoveBuff("천봉원수");
+            Assert.Equal(1500, soldier.Status.MaxHP);
+            Assert.Equal(0, soldier.GetResist(Abnormal.STUN));
+        }
+
+        [Fact]
+        public void J04_ReflexesStackDodgeOnHitsTakenAndDropThemTwoSecondsLater()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.Buff(player, player, "반사신경", null);
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.IgnoreDodge);
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.IgnoreDodge);
+            Assert.Equal(100, Dodge(player));
+            Scene.Run(1.5f);
+            Assert.Equal(100, Dodge(player));
+            Scene.Run(0.6f);
+            Assert.Equal(0, Dodge(player));
+        }
+
+        [Fact]
+        public void J05_BloodHitsAtOnceThenEveryRepeatUntilItsTimeEnds()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            // value 100 per mille of Atk 80 is 8, cut by Def 20 to 7: ticks at 0, 1, 2 and 3 s.
+            ActorScript.SendAbnormal(enemy, player, Abnormal.BLOOD, null);
+            Assert.Equal(1493, player.Status.HP);
+            Scene.Run(0.9f);
+            Assert.Equal(1493, player.Status.HP);
+            Scene.Run(0.2f);
+            Assert.Equal(1486, player.Status.HP);
+            Scene.Run(2f);
+            Assert.Equal(1472, player.Status.HP);
+            Assert.False(player.HasAbnormal(Abnormal.BLOOD));
+            Scene.Run(2f);
+            Assert.Equal(1472, player.Status.HP);
+        }
+
+        [Fact]
+        public void J06_ColdSlowsWhileItLastsAndClearsItsState()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.SendAbnormal(enemy, player, Abnormal.COLD, null);
+            Assert.True(player.HasAbnormal(Abnormal.cold));
+            Assert.Equal(2.8f, player.MoveSpeed, 3);
+            Assert.Equal(1f / 0.7f, player.AtkInterval, 3);
+            Scene.Run(3.1f);
+            Assert.False(player.HasAbnormal(Abnormal.COLD));
+            Assert.Equal(4f, player.MoveSpeed, 3);
+            Assert.Equal(1f, player.AtkInterval, 3);
+        }
+
+        [Fact]
+        public void J07_ImmuneAbnormalResistsStatesUntilRemoved()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.Buff(player, player, "ImmuneAbnormal", null);
+            ActorScript.SendAbnormal(enemy, player, Abnormal.COLD | Abnormal.SHOCK, null);
+            Assert.False(player.HasAbnormal(Abnormal.COLD | Abnormal.SHOCK));
+            Assert.DoesNotContain(player.BuffManager.Buffs, b => b.Name == "Cold" || b.Name == "Shock");
+            player.RemoveBuff("ImmuneAbnormal");
+            ActorScript.SendAbnormal(enemy, player, Abnormal.SHOCK, null);
+            Assert.True(player.HasAbnormal(Abnormal.SHOCK));
+            Assert.Equal(0, player.Status.GetValue(StatusType.Total, ValueType.DEF));
+        }
+
+        [Fact]
+        public void J08_ShieldAbsorbsHitsThenBreaksAndRemovesItself()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            // Shield: I 500 per mille of the sender's base attack 80 = 40.
+            ActorScript.Buff(player, player, "보호막", null);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 30, AtkAttribute.Direct);
+            Assert.Equal(1500, player.Status.HP);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 30, AtkAttribute.Direct);
+            Assert.Equal(1480, player.Status.HP);
+            Assert.Empty(player.BuffManager.Buffs);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 30, AtkAttribute.Direct);
+            Assert.Equal(1450, player.Status.HP);
+        }
+
+        [Fact]
+        public void J09_ColdMasteryRaisesHitsOnSlowedTargets()
+        {
+            Scene.New();
+            RedCharacter player = Calm("Player");
+            RedCharacter enemy = Calm("Enemy", 2f);
+            ActorScript.Buff(player, player, "냉기강화", null);
+            player.Status.Add(StatusType.AtkAdd, ValueType.Critical, -100);
+            ActorScript.Hit(player, enemy, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(1400, enemy.Status.HP);
+            ActorScript.SendAbnormal(player, enemy, Abnormal.SLOW, null);
+            ActorScript.Hit(player, enemy, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(1270, enemy.Status.HP);
+        }
+
+        [Fact]
+        public void J10_BlockMasterHealsOnADodgedHitOncePerSecond()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.Buff(player, player, "막기의달인", null);
+            player.Status.Add(StatusType.Base, ValueType.Dodge, 1000);
+            player.Status.HP = 1000;
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.Normal);
+            Assert.Equal(1150, player.Status.HP);
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.Normal);
+            Assert.Equal(1150, player.Status.HP);
+            Scene.Run(1.1f);
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.Normal);
+            Assert.Equal(1300, player.Status.HP);
+        }
+
+        [Fact]
+        public void J11_DodgeMasteryTurnsResistanceOnBelowItsHpMarkAndOffAbove()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.Buff(player, player, "회피강화", null);
+            player.Status.HP = 500;
+            // hpr 300 of 1500 HP: the mark is 450; a hit leaving 400 turns resr 300 on.
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(300, player.GetResist(Abnormal.STUN));
+            ActorScript.Heal(player, player, ValueType.VALUE, 500);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(0, player.GetResist(Abnormal.STUN));
+        }
+
+        [Fact]
+        public void ReplaceBuffRedThroughTheSlot_EmptyTypeAddsSameTypeRefusesSameNameStacksAndResets()
+        {
+            Scene.New();
+            RedCharacter soldier = Calm("Enemy");
+            // An empty Type is always allowed: two 무기제련 add their critical twice.
+            ActorScript.Buff(soldier, soldier, "무기제련", null);
+            ActorScript.Buff(soldier, soldier, "무기제련", null);
+            Assert.Equal(200, soldier.Status.GetValue(StatusType.Total, ValueType.Critical));
+            // 청룡격 shares AddStatusRatio's Type: refused while that one is on.
+            ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
+            ActorScript.Buff(soldier, soldier, "청룡격", null);
+            Assert.DoesNotContain(soldier.BuffManager.Buffs, b => b.Name == "청룡격");
+            Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
+            // The same Type and Name adds the count and resets the lifetime (5 s) without a second OnBegin.
+            Scene.Run(3f);
+            ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
+            Buff buff = soldier.BuffManager.Buffs.Single(b => b.Name == "AddStatusRatio");
+            Assert.Equal(2, buff.OverlapCnt);
+            Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
+            Scene.Run(4f);
+            Assert.Contains(buff, soldier.BuffManager.Buffs);
+            Scene.Run(1.1f);
+            Assert.DoesNotContain(buff, soldier.BuffManager.Buffs);
+            Assert.Equal(1f, soldier.AtkInterval, 3);
+        }
+
+        [Fact]
+        public void RemoveByKindEndsTheOldestOfThatKindOrAllOfThem()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            ActorScript.Buff(player, player, "무기제련", null);
+            ActorScript.SendAbnormal(enemy, player, Abnormal.SHOCK, null);
+            ActorScript.SendAbnormal(enemy, player, Abnormal.COLD, null);
+            ActorScript.SendAbnormal(enemy, player, Abnormal.SLOW, null);
+            player.BuffManager.Remove(BuffTable.Kind.Debuff, 1);
+            Assert.False(player.HasAbnormal(Abnormal.SHOCK));
+            Assert.Equal(20, player.Status.GetValue(StatusType.Total, ValueType.DEF));
+            Assert.True(player.HasAbnormal(Abnormal.COLD | Abnormal.SLOW));
+            player.BuffManager.Remove(BuffTable.Kind.debuff, 0);
+            Assert.Equal(new[] { "무기제련" }, player.BuffManager.Buffs.Select(b => b.Name));
+            Assert.False(player.HasAbnormal(Abnormal.COLD) || player.HasAbnormal(Abnormal.SLOW));
+        }
+
+        [Fact]
+        public void ObserversSeeAHitSenderFirstThenByOrderAndARemovedOneNoMore()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            List<string> seen = new List<string>();
+            System.Action<BattleMsg> late = m => seen.Add("late");
+            System.Action<BattleMsg> early = m => { seen.Add("early"); m.Value *= 2; };
+            ActorScript.ObserveRecvBattle(player, late, true, int.MaxValue);
+            ActorScript.ObserveRecvBattle(player, m => seen.Add("mid:" + m.Value), true, 1);
+            ActorScript.ObserveRecvBattle(player, early, true, 0);
+            ActorScript.ObserveSenderBattle(enemy, m => seen.Add("sender"), true, 5);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 10, AtkAttribute.Direct);
+            Assert.Equal(new[] { "sender", "early", "mid:20", "late" }, seen);
+            Assert.Equal(1480, player.Status.HP);
+            seen.Clear();
+            ActorScript.ObserveRecvBattle(player, early, false);
+            ActorScript.ObserveRecvBattle(player, late, false, 0);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 10, AtkAttribute.Direct);
+            Assert.Equal(new[] { "sender", "mid:10" }, seen);
+        }
+
+        [Fact]
+        public void DodgedHitTakesNothingAndCriticalHitTakesHalfAgainMore()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            List<BattleMsg> seen = new List<BattleMsg>();
+            ActorScript.ObserveRecvBattle(player, seen.Add);
+            player.Status.Add(StatusType.Base, ValueType.Dodge, 1000);
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.Normal);
+            Assert.Equal(1500, player.Status.HP);
+            Assert.True(seen[0].HasResultAttribute(ResultAttribute.DODGE));
+            Assert.Equal(0, enemy.Status.Rage);
+            player.Status.Add(StatusType.Base, ValueType.Dodge, -1000);
+            enemy.Status.Add(StatusType.Base, ValueType.Critical, 1000);
+            // 80 * 1.5 = 120, cut by Def 20 to 100.
+            ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.Normal);
+            Assert.Equal(1400, player.Status.HP);
+            Assert.True(seen[1].HasResultAttribute(ResultAttribute.Cri));
+            Assert.True(seen[1].HasAtkAttribute(AtkAttribute.Critical));
+            Assert.Equal(BattleMsg.RageByHit, enemy.Status.Rage);
+        }
+
+        [Fact]
+        public void HpZeroIsDeathOnceAndTheDeadTakeNoMoreHitsOrHeals()
+        {
+            Scene.New();
+            RedCharacter enemy = Calm("Enemy");
+            RedCharacter player = Calm("Player", 2f);
+            int deaths = 0;
+            player.AddDeadCallback(c => deaths++);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 1499, AtkAttribute.Direct);
+            Assert.False(player.IsDead());
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 500, AtkAttribute.Direct);
+            Assert.Equal(0, player.Status.HP);
+            Assert.True(ActorScript.IsDead(player));
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 500, AtkAttribute.Direct);
+            ActorScript.Heal(enemy, player, ValueType.VALUE, 500);
+            Assert.Equal(0, player.Status.HP);
+            Assert.Equal(1, deaths);
+        }
+    }
+}

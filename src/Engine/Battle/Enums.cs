@@ -321,6 +321,7 @@ public enum HealRatio
 	HP = 1,
 }
 
+/// <summary>The clock a TimeCommand counts on; the game has one clock (Time.deltaTime), which each of them counts.</summary>
 public enum TimerType
 {
 	DELAY = 0,

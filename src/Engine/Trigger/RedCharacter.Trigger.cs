@@ -1,10 +1,20 @@
-using System;
 using SharedEngine;
 
-/// <summary>The target-search part of a character. SKELETON: filled by the trigger part.</summary>
+/// <summary>The target-search part of a character: the instance forms of ActorScript's search helpers.</summary>
 public partial class RedCharacter
 {
-    public RedCharacter FindEnemy(float range, Target.SortType sort, bool flag, int count) { throw new NotImplementedException(); }
-    public bool IsEnemyInRange(float range) { throw new NotImplementedException(); }
-    public bool IsTargetInRange(float range) { throw new NotImplementedException(); }
+    public RedCharacter FindEnemy(float range, Target.SortType sort, bool flag, int count)
+    {
+        return ActorScript.FindEnemy(this, range, sort, flag, count);
+    }
+
+    public bool IsEnemyInRange(float range)
+    {
+        return ActorScript.IsEnemyInRange(this, range);
+    }
+
+    public bool IsTargetInRange(float range)
+    {
+        return ActorScript.IsTargetInRange(this, range);
+    }
 }

@@ -44,7 +44,7 @@ namespace SharedEngine
             go.transform.forward = sender.transform.forward;
             // Vector3.up is what callers pass when the row places the trigger; any other position is the place.
             go.transform.position = position != Vector3.up ? position : trigger.OriginPosition();
-            trigger.Begin(new RedParam(param));
+            trigger.Begin(RedParam.WithDefaults(param, row.Params));
             return trigger;
         }
 
@@ -93,7 +93,7 @@ namespace SharedEngine
 
     /// <summary>
     /// The trigger table (Data/triggers.tsv): one row a trigger name, with its kind (Area or Target),
-    /// script class, placement, shape, timing and the values its script reads.
+    /// script class, placement, shape, timing, the values its script reads and default params.
     /// </summary>
     public static class TriggerTable
     {
@@ -123,6 +123,11 @@ namespace SharedEngine
                     MoveDirection = new Vector3(Number(dir[0]), Number(dir[1]), Number(dir[2]));
                 MoveDistance = TableFile.Float(cells, "MoveDistance");
                 MoveLifeTime = TableFile.Float(cells, "MoveLifeTime");
+                foreach (string entry in TableFile.List(cells, "Params"))
+                {
+                    string[] pair = entry.Split('=');
+                    Params[(Param)Enum.Parse(typeof(Param), pair[0].Trim())] = int.Parse(pair[1]);
+                }
             }
 
             public readonly string Name;
@@ -154,6 +159,8 @@ namespace SharedEngine
             public readonly Vector3 MoveDirection;
             public readonly float MoveDistance;
             public readonly float MoveLifeTime;
+            /// <summary>Values the script reads when the caller's param does not hold them.</summary>
+            public readonly RedParam Params = new RedParam();
 
             private static float Number(string text)
             {

@@ -10,7 +10,7 @@ using UnityEngine;
 /// </summary>
 public partial class RedCharacter
 {
-    private struct Observer
+    private sealed class Observer
     {
         public int Order;
         public Action<BattleMsg> Callback;

@@ -34,10 +34,10 @@ public partial class ActorScript
         actor.ApplyMoveSpd();
     }
 
-    /// <summary>Adds the buff of that table name to a living receiver.</summary>
+    /// <summary>Adds the buff of that table name to a living receiver (an empty name, as a trigger row without a buff gives, adds none).</summary>
     public static void Buff(RedCharacter sender, RedCharacter receiver, string buffName, RedParam param)
     {
-        if (!IsDead(receiver))
+        if (!IsDead(receiver) && !string.IsNullOrEmpty(buffName))
             receiver.BuffManager.Add(sender, buffName, param);
     }
 

@@ -1,31 +1,107 @@
-using System;
+// Stand-ins for the renderer, sound and input device: effects, sounds and message effects are recorded
+// (an effect is a game object with its name at its node's position), signals hold the state the host
+// sets; nothing is drawn or played.
+using System.Collections.Generic;
 using SharedEngine.Game;
 using UnityEngine;
 
 namespace SharedEngine.Game
 {
-    /// <summary>A played effect. SKELETON: filled by the action part (a stand-in: nothing is drawn).</summary>
+    /// <summary>A played effect: a game object named after it (with the child nodes of its effects.tsv row).</summary>
     public class Effect
     {
+        internal Effect(GameObject gameObject)
+        {
+            this.gameObject = gameObject;
+        }
+
         public GameObject gameObject { get; private set; }
-        public void Restore() { throw new NotImplementedException(); }
+
+        /// <summary>Returns the effect: its game object is destroyed.</summary>
+        public void Restore()
+        {
+            Object.Destroy(gameObject);
+        }
     }
 }
 
 namespace SharedEngine
 {
-    /// <summary>Plays effects. SKELETON: filled by the action part (a stand-in: nothing is drawn).</summary>
+    /// <summary>Plays effects (a stand-in: each one is recorded and made as a game object, nothing is drawn).</summary>
     public class FXPlayer : MonoBehaviour
     {
+        private static Dictionary<string, string[]> s_nodes;
+
         public static FXPlayer Instance { get { return Shared.SingleTon<FXPlayer>.Instance; } }
-        public Effect Play(string fxName) { throw new NotImplementedException(); }
-        public Effect Play(string fxName, Transform parent) { throw new NotImplementedException(); }
+
+        /// <summary>The name of every effect played, in order.</summary>
+        public readonly List<string> Played = new List<string>();
+
+        /// <summary>The name of every sound played, in order.</summary>
+        public readonly List<string> Sounds = new List<string>();
+
+        /// <summary>Every message effect shown, as "character:a:b".</summary>
+        public readonly List<string> Messages = new List<string>();
+
+        public Effect Play(string fxName)
+        {
+            return Play(fxName, null);
+        }
+
+        /// <summary>
+        /// Makes the effect at the parent node (under it); an empty name plays nothing and gives null.
+        /// The effect's child nodes (effects.tsv: "node=x,y,z" offsets) are placed around it.
+        /// </summary>
+        public Effect Play(string fxName, Transform parent)
+        {
+            if (string.IsNullOrEmpty(fxName))
+                return null;
+            Played.Add(fxName);
+            GameObject go = new GameObject(fxName);
+            go.transform.position = null == parent ? Vector3.zero : parent.position;
+            go.transform.SetParent(parent);
+            string[] nodes;
+            if (Nodes.TryGetValue(fxName, out nodes))
+            {
+                foreach (string node in nodes)
+                {
+                    string[] parts = node.Split('=');
+                    string[] xyz = parts[1].Split(',');
+                    GameObject child = new GameObject(parts[0]);
+                    child.transform.position = go.transform.position + new Vector3(Number(xyz[0]), Number(xyz[1]), Number(xyz[2]));
+                    child.transform.SetParent(go.transform);
+                }
+            }
+            return new Effect(go);
+        }
+
+        private static float Number(string text)
+        {
+            return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static Dictionary<string, string[]> Nodes
+        {
+            get
+            {
+                if (null == s_nodes)
+                {
+                    s_nodes = new Dictionary<string, string[]>();
+                    foreach (Dictionary<string, string> row in TableFile.Load("effects.tsv"))
+                        s_nodes[TableFile.Text(row, "Name")] = TableFile.List(row, "Nodes");
+                }
+                return s_nodes;
+            }
+        }
     }
 
-    /// <summary>A character's named nodes. SKELETON: filled by the action part.</summary>
+    /// <summary>A character's named nodes (a stand-in: the model has no bones, so a node is its child of that name, else its root).</summary>
     public static class NodeDic
     {
-        public static Transform Find(RedCharacter actor, string node) { throw new NotImplementedException(); }
+        public static Transform Find(RedCharacter actor, string node)
+        {
+            return actor.transform.Find(node) ?? actor.transform;
+        }
     }
 }
 
@@ -42,15 +118,28 @@ namespace SharedEngine.Input
         Hold,
     }
 
-    /// <summary>A signal of the input device. SKELETON: filled by the action part (a stand-in for the device).</summary>
+    /// <summary>A signal of the input device (a stand-in: the host sets its state).</summary>
     public class VirtualSignal
     {
         public SignalState CurrentState { get; set; }
     }
 
-    /// <summary>The input device's signals. SKELETON: filled by the action part (a stand-in for the device).</summary>
+    /// <summary>The input device's signals (a stand-in: one signal a code, kept for the scene, set by the host).</summary>
     public static class VirtualInput
     {
-        public static VirtualSignal GetSignal(SignalCode code) { throw new NotImplementedException(); }
+        public static VirtualSignal GetSignal(SignalCode code)
+        {
+            Dictionary<SignalCode, VirtualSignal> signals = Shared.SingleTon<Device>.Instance.Signals;
+            VirtualSignal signal;
+            if (!signals.TryGetValue(code, out signal))
+                signals[code] = signal = new VirtualSignal();
+            return signal;
+        }
+
+        /// <summary>Holds the scene's signals, so a new scene starts with none held.</summary>
+        public class Device : MonoBehaviour
+        {
+            internal readonly Dictionary<SignalCode, VirtualSignal> Signals = new Dictionary<SignalCode, VirtualSignal>();
+        }
     }
 }

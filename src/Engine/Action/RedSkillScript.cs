@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SharedEngine;
 using SharedEngine.Game;
 
-/// <summary>The base of every skill script. SKELETON: filled by the action part.</summary>
+/// <summary>The base of every skill script: the caster (Sender, also its Actor), its row and its numbers.</summary>
 public abstract class RedSkillScript : ActorScript, ISkillScript
 {
     public RedCharacter Sender { get; private set; }
@@ -15,4 +15,12 @@ public abstract class RedSkillScript : ActorScript, ISkillScript
     public abstract void Update();
     public abstract void End();
     public abstract IEnumerator<Suspender> Coroutine();
+
+    internal void Init(RedCharacter caster, SkillTable.Property property)
+    {
+        SetActor(caster);
+        Sender = caster;
+        Property = property;
+        RedParam = new RedParam(property.param);
+    }
 }

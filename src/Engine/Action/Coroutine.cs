@@ -8,11 +8,11 @@ namespace SharedEngine
     {
         private Suspender(float seconds)
         {
-            Seconds = seconds;
+            Time = seconds;
         }
 
         /// <summary>The seconds to wait; 0 waits for the next frame.</summary>
-        public float Seconds { get; private set; }
+        public float Time { get; private set; }
 
         public static Suspender Do()
         {
@@ -67,7 +67,7 @@ namespace SharedEngine.Game
                 }
                 Suspender wait = m_routine.Current;
                 m_wakeFrame = Time.frameCount + 1;
-                m_wakeTime = Time.time + (null == wait ? 0f : wait.Seconds);
+                m_wakeTime = Time.time + (null == wait ? 0f : wait.Time);
                 return !IsExpired;
             }
         }

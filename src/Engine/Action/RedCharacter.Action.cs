@@ -42,7 +42,6 @@ public partial class RedCharacter
 
     partial void InitAction()
     {
-        MoveController.Speed = MoveSpeed;
         Skills = new List<Skill>();
         foreach (string skill in Data.List("Skills"))
             Skills.Add(new Skill(this, skill));

@@ -17,7 +17,7 @@ public class DeadBack : ActorScript, IActionScript
 	}
 
 	public void OnBegin()
-	{ CreateMoveEvent(Actor, -Actor.transform.forward, 5.0f, 0.2f); }
+	{ CreateMoveEvent(Actor, UnityEngine.Vector3.back, 5.0f, 0.2f); }
 	public void OnUpdate()
 	{}
 	public void OnEnd()

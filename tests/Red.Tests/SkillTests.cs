@@ -14,7 +14,8 @@ namespace Red.Tests
         }
 
         // J13: a table skill casts through Casting and Skill (DoSkill), plays its FX after its start time,
-        // spawns its trigger from the caster, goes back to Idle when its clip ends and waits its cool-down.
+        // spawns its trigger from the caster (SEnemyInRangeTrig: curse on the enemy, blessing on the caster),
+        // goes back to Idle when its clip ends and waits its cool-down.
         [Fact]
         public void J13_EnemyInRangeSkillCastsThroughCastingAndSkillAndSpawnsItsTrigger()
         {
@@ -22,7 +23,6 @@ namespace Red.Tests
             RedCharacter hero = Still("Zhangfei", "Player");
             RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
             Skill skill = hero.Skills.Single();
-            int hp = enemy.Status.HP;
 
             Assert.True(skill.IsAvailable(false));
             skill.Use(false);
@@ -41,12 +41,15 @@ namespace Red.Tests
             Scene.Run(0.35f);
             Assert.Contains("fx_common_skill_start_01", FXPlayer.Instance.Played);
             Assert.Contains("sfx_common_skill_01", FXPlayer.Instance.Sounds);
-            Scene.Run(1f);
-            Assert.True(enemy.Status.HP < hp);
+            Assert.Contains(enemy.BuffManager.Buffs, buff => "축복과저주적군" == buff.Name);
+            Assert.Contains(hero.BuffManager.Buffs, buff => "축복과저주아군" == buff.Name);
+            Scene.Run(0.5f);
             Assert.Equal("Idle", hero.CurrentAction.name);
             Assert.Null(hero.CastingSkill);
 
             Scene.Run(9f);
+            Assert.False(skill.IsAvailable(false));
+            Scene.Run(0.2f);
             Assert.True(skill.IsAvailable(false));
         }
 
@@ -62,11 +65,17 @@ namespace Red.Tests
 
             leader.Skills.Single().Use(false);
             Scene.Run(0.1f);
-            Assert.Contains("fx_hr_guanyu_askill_01", FXPlayer.Instance.Played);
             Assert.True(GameObject.Find("fx_hr_guanyu_trail_01"));
-            Scene.Run(1.6f);
-            Assert.True(enemy.Status.HP < hp);
-            Scene.Run(0.5f);
+            Assert.Empty(FXPlayer.Instance.Played.Where(fx => fx == "fx_hr_guanyu_askill_01"));
+            Scene.Run(0.3f);
+            Assert.Contains("fx_hr_guanyu_askill_01", FXPlayer.Instance.Played);
+            Assert.Equal(hp, enemy.Status.HP);
+            Scene.Run(0.4f);
+            int afterOne = enemy.Status.HP;
+            Assert.True(afterOne < hp);
+            Scene.Run(0.7f);
+            Assert.True(enemy.Status.HP < afterOne);
+            Scene.Run(0.6f);
             Assert.Equal("Idle", leader.CurrentAction.name);
             Assert.False(GameObject.Find("fx_hr_guanyu_trail_01"));
         }

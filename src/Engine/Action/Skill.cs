@@ -75,6 +75,9 @@ namespace SharedEngine
         public SkillTable.Property Property { get; private set; }
         public ISkillScript Script { get; private set; }
 
+        /// <summary>The skill's name (its row's).</summary>
+        public string Name { get { return Property.name; } }
+
         /// <summary>
         /// Casts the skill when it is available (byAI: by the script's AI condition) and the caster is
         /// casting nothing else and may enter "Casting"; the cool-down starts then.

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using SharedEngine;
 using SharedEngine.Game;
 using SharedEngine.Input;
@@ -169,7 +170,7 @@ namespace Red.Tests
             Scene.Run(0.2f);
             Assert.Equal("Idle", enemy.CurrentAction.name);
 
-            enemy.Skills[0].Use(true);
+            enemy.Skills.First(skill => "더블어택" == skill.Name).Use(true);
             Assert.Equal("Casting", enemy.CurrentAction.name);
             ActorScript.SendAbnormal(hero, enemy, Abnormal.FROZEN, null);
             Assert.Equal("Idle", enemy.CurrentAction.name);

@@ -134,7 +134,7 @@ namespace Red.Tests
             RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
             int hp = hero.Status.HP;
 
-            enemy.Skills.Single().Use(true);
+            enemy.Skills.First(skill => "더블어택" == skill.Name).Use(true);
             Scene.Run(0.5f);
             Assert.Equal("Casting", enemy.CurrentAction.name);
             Assert.True(ActorScript.SetAction(enemy, "Cancel"));

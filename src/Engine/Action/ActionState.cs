@@ -181,9 +181,8 @@ namespace SharedEngine.Game
         /// <summary>A swing of the attack state lands a normal attack on a live target in range.</summary>
         private void Strike()
         {
-            RedCharacter target = m_actor.Target;
-            if (null != target && !ActorScript.IsDead(target) && ActorScript.IsTargetInRange(m_actor, m_actor.AtkRange))
-                ActorScript.Hit(m_actor, target, ValueType.Ratio, 1000, AtkAttribute.Normal | AtkAttribute.basic);
+            if (ActorScript.IsTargetInRange(m_actor, m_actor.AtkRange))
+                ActorScript.Hit(m_actor, m_actor.Target, ValueType.Ratio, 1000, AtkAttribute.Normal | AtkAttribute.basic);
         }
     }
 }

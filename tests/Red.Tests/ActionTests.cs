@@ -153,8 +153,8 @@ namespace Red.Tests
             Assert.InRange(enemy.transform.position.z, 6.9f, 7.1f);
         }
 
-        // J06: Stun holds the receiver in CCStun until its time ends; Frozen cancels a cast, pauses the
-        // receiver (no action may start) and shows the ice texture for its time.
+        // J06: Stun holds the receiver in CCStun until its time ends; Frozen cancels a cast and pauses the
+        // receiver (no action may start) for its time; Fear pauses it under its effect.
         [Fact]
         public void J06_StunAndFrozenTakeTheActionAway()
         {
@@ -180,6 +180,14 @@ namespace Red.Tests
             Scene.Run(3.1f);
             Assert.False(enemy.IsPaused);
             Assert.True(ActorScript.SetAction(enemy, "Attack"));
+
+            // Fear pauses the receiver under its scare effect, which is returned when the fear ends.
+            ActorScript.SendAbnormal(hero, enemy, Abnormal.FEAR, null);
+            Assert.True(enemy.IsPaused);
+            Assert.True(GameObject.Find("fx_common_cc_scare_01"));
+            Scene.Run(3.1f);
+            Assert.False(enemy.IsPaused);
+            Assert.False(GameObject.Find("fx_common_cc_scare_01"));
         }
 
         // Coroutines: Do() waits for the next frame, Do(seconds) for that time; an unregistered one stops.

@@ -73,9 +73,9 @@ public static class Program
         foreach (RedCharacter boss in group.Where(e => e.Data.Role == "WorldBoss"))
             for (int i = 0; i < MeteoCnt; ++i)
             {
-                float angle = i * Mathf.PI * 2f / MeteoCnt;
+                float angle = i * MathF.PI * 2f / MeteoCnt;
                 new GameObject(string.Format("Meteo{0:00}", i)).transform.position =
-                    boss.transform.position + new Vector3(Mathf.Cos(angle), 0f, Mathf.Sin(angle)) * (3f + i % 3 * 2f);
+                    boss.transform.position + new Vector3(MathF.Cos(angle), 0f, MathF.Sin(angle)) * (3f + i % 3 * 2f);
             }
 
         Console.WriteLine("{0} (leader {1}) vs {2}", string.Join(", ", party), party[0], string.Join(", ", group));
@@ -128,7 +128,7 @@ public static class Program
         else if (now.hp > before.hp)
             Console.WriteLine("{0} is healed for {1} (HP {2})", at, now.hp - before.hp, now.hp);
         if (now.action != before.action && null != c.CastingSkill)
-            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Name);
+            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Property.name);
         else if (now.action != before.action && !IsPlain(now.action))
             Console.WriteLine("{0} {1}", at, now.action);
         if (now.ai != before.ai && !now.dead)

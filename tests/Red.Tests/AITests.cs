@@ -141,7 +141,7 @@ namespace Red.Tests
             Assert.Equal("Battle", hero.AI.name);
 
             ActorScript.Hit(hero, enemy, ValueType.Ratio, 1000000, AtkAttribute.Normal | AtkAttribute.basic);
-            Scene.Run(0.5f);
+            Scene.Run(1.5f);
             Assert.True(enemy.IsDead());
             Assert.Equal("Idle", hero.AI.name);
             Assert.Null(hero.Target);

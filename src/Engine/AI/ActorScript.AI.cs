@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using SharedEngine;
 using UnityEngine;
 
@@ -45,12 +44,9 @@ public partial class ActorScript
     /// <summary>Hands the actor's target to its living friends within range that have none.</summary>
     public static void SearchEnemyOfFriends(RedCharacter actor, float range)
     {
-        foreach (RedCharacter friend in RedCharacter.All)
-        {
-            if (friend != actor && friend.tag == actor.tag && !friend.IsDead() && !IsExistTarget(friend)
-                && GetDistance(actor, friend) <= range)
+        foreach (RedCharacter friend in FindFriends(actor, range, Target.SortType.None, 0))
+            if (friend != actor && !IsExistTarget(friend))
                 friend.Target = actor.Target;
-        }
     }
 
     /// <summary>Targets the first aggro, if the actor has one; otherwise the target stays.</summary>
@@ -98,8 +94,6 @@ public partial class ActorScript
     /// <summary>The first of the actor's skills of that kind whose cool-down and AI condition allow it, or null.</summary>
     private static Skill GetAvailableSkill(RedCharacter actor, bool passive)
     {
-        if (null == actor.Skills)
-            return null;
         foreach (Skill skill in actor.Skills)
             if (skill.IsPassive == passive && skill.IsAvailable(true))
                 return skill;

@@ -129,7 +129,7 @@ public static class Program
             Console.WriteLine("{0} is healed for {1} (HP {2})", at, now.hp - before.hp, now.hp);
         if (now.action != before.action && null != c.CastingSkill)
             Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Property.name);
-        else if (now.action != before.action && !IsPlain(now.action))
+        else if (now.action != before.action && !IsPlain(now.action) && !now.dead)
             Console.WriteLine("{0} {1}", at, now.action);
         if (now.ai != before.ai && !now.dead)
             Console.WriteLine("{0} AI {1} -> {2}", at, before.ai, now.ai);
@@ -157,7 +157,7 @@ public static class Program
         foreach (RedCharacter c in all)
         {
             Seen s = Look(c);
-            Console.WriteLine("  {0,-8} {1,-14} HP {2,6}  {3,-10} AI {4,-11} target {5,-14} {6}", c.tag, c, s.hp,
+            Console.WriteLine("  {0,-6} {1,-14} HP {2,5}/{3,-5} {4,-10} AI {5,-11} target {6,-14} {7}", c.tag, c, s.hp, c.Status.MaxHP,
                 s.dead ? "dead" : s.action, s.ai, IsExist(c.Target) ? c.Target.ToString() : "-", s.buffs);
         }
     }

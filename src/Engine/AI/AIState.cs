@@ -46,12 +46,6 @@ namespace SharedEngine.Game
         /// <summary>The script playing the current state, or null when stopped.</summary>
         public IAIScript Script { get; private set; }
 
-        /// <summary>True while the AI waits (a time, a notification or a pause).</summary>
-        public bool IsWaiting
-        {
-            get { return m_suspended || m_wait > 0f || m_pause > 0f; }
-        }
-
         /// <summary>Changes to an AI state: the role maps it to a script, the old AI ends, the new one begins.</summary>
         public void Set(string state)
         {

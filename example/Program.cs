@@ -58,11 +58,17 @@ public static class Program
         for (int i = 0; i < heroes.Length; ++i)
             party.Add(RedCharacter.Spawn(heroes[i], "Player", new Vector3((i % 2 == 0 ? -1.5f : 1.5f) * ((i + 1) / 2), 0f, -2f * i), i));
         foreach (RedCharacter hero in party)
+        {
             hero.Master = party[0];
+            hero.transform.forward = Vector3.forward;
+        }
 
         List<RedCharacter> group = new List<RedCharacter>();
         for (int i = 0; i < enemies.Length; ++i)
+        {
             group.Add(RedCharacter.Spawn(enemies[i], "Enemy", new Vector3(3f * i - 1.5f * (enemies.Length - 1), 0f, 35f + (i % 2) * 2f), i));
+            group[i].transform.forward = -Vector3.forward;
+        }
 
         // The leader heads for the battle area (where the enemies wait) while no enemy is in sight.
         Vector3 centre = Vector3.zero;

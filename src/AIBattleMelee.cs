@@ -116,6 +116,7 @@ public class AIBattleMelee : ActorScript, IAIScript
     {
         switch (name)
         {
+            case "Casting":
             case "DoSkill":
                 ActorScript.ResumeAI(Actor);
                 break;

@@ -119,6 +119,7 @@ public class AIBattleRange : ActorScript, IAIScript
             case "BackDash":
                 ActorScript.ResumeAI(Actor);
                 break;
+            case "Casting":
             case "DoSkill":
                 ActorScript.ResumeAI(Actor);
                 break;

@@ -151,5 +151,25 @@ namespace Red.Tests
             Scene.Run(0.5f);
             Assert.Equal("Idle", soldier.AI.name);
         }
+        // A party hero stunned while casting takes up the fight again when the stun ends (its AI is
+        // resumed by the cancelled cast, not left waiting for a skill that never comes).
+        [Fact]
+        public void HeroStunnedWhileCastingFightsOnAfterTheStun()
+        {
+            Scene.New();
+            RedCharacter hero = Scene.Spawn("Guanyu", "Player");
+            RedCharacter enemy = Scene.Spawn("Soldier", "Enemy", 0f, 2f);
+            for (int i = 0; i < 40 && "Casting" != hero.CurrentAction.name; ++i)
+                Scene.Run(0.05f);
+            ActorScript.SendAbnormal(enemy, hero, Abnormal.STUN, null);
+            Assert.Equal("CCStun", hero.CurrentAction.ScriptName);
+            Assert.Null(hero.CastingSkill);
+
+            for (int i = 0; i < 100 && "CCStun" == hero.CurrentAction.ScriptName; ++i)
+                Scene.Run(0.05f);
+            int hp = enemy.Status.HP;
+            Scene.Run(3f);
+            Assert.True(enemy.Status.HP < hp);
+        }
     }
 }

@@ -140,15 +140,10 @@ namespace SharedEngine.Game
                 m_routine = null;   // the enumeration ran out: UpdateAI starts again next frame
                 return;
             }
-            m_wait = WaitTime(routine.Current);
+            m_wait = routine.Current.Time;
             // A wait with no time waits for the action this step started to notify; one that
             // started none (or that already notified) lasts a frame.
             m_suspended = m_wait <= 0f && !m_resumed && action != m_actor.CurrentAction;
-        }
-
-        private static float WaitTime(Suspender suspender)
-        {
-            return null == suspender ? 0f : suspender.Time;
         }
     }
 }

@@ -58,11 +58,17 @@ public static class Program
         for (int i = 0; i < heroes.Length; ++i)
             party.Add(RedCharacter.Spawn(heroes[i], "Player", new Vector3((i % 2 == 0 ? -1.5f : 1.5f) * ((i + 1) / 2), 0f, -2f * i), i));
         foreach (RedCharacter hero in party)
+        {
             hero.Master = party[0];
+            hero.transform.forward = Vector3.forward;
+        }
 
         List<RedCharacter> group = new List<RedCharacter>();
         for (int i = 0; i < enemies.Length; ++i)
+        {
             group.Add(RedCharacter.Spawn(enemies[i], "Enemy", new Vector3(3f * i - 1.5f * (enemies.Length - 1), 0f, 35f + (i % 2) * 2f), i));
+            group[i].transform.forward = -Vector3.forward;
+        }
 
         // The leader heads for the battle area (where the enemies wait) while no enemy is in sight.
         Vector3 centre = Vector3.zero;
@@ -73,9 +79,9 @@ public static class Program
         foreach (RedCharacter boss in group.Where(e => e.Data.Role == "WorldBoss"))
             for (int i = 0; i < MeteoCnt; ++i)
             {
-                float angle = i * Mathf.PI * 2f / MeteoCnt;
+                float angle = i * MathF.PI * 2f / MeteoCnt;
                 new GameObject(string.Format("Meteo{0:00}", i)).transform.position =
-                    boss.transform.position + new Vector3(Mathf.Cos(angle), 0f, Mathf.Sin(angle)) * (3f + i % 3 * 2f);
+                    boss.transform.position + new Vector3(MathF.Cos(angle), 0f, MathF.Sin(angle)) * (3f + i % 3 * 2f);
             }
 
         Console.WriteLine("{0} (leader {1}) vs {2}", string.Join(", ", party), party[0], string.Join(", ", group));
@@ -128,8 +134,8 @@ public static class Program
         else if (now.hp > before.hp)
             Console.WriteLine("{0} is healed for {1} (HP {2})", at, now.hp - before.hp, now.hp);
         if (now.action != before.action && null != c.CastingSkill)
-            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Name);
-        else if (now.action != before.action && !IsPlain(now.action))
+            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Property.name);
+        else if (now.action != before.action && !IsPlain(now.action) && !now.dead)
             Console.WriteLine("{0} {1}", at, now.action);
         if (now.ai != before.ai && !now.dead)
             Console.WriteLine("{0} AI {1} -> {2}", at, before.ai, now.ai);
@@ -157,7 +163,7 @@ public static class Program
         foreach (RedCharacter c in all)
         {
             Seen s = Look(c);
-            Console.WriteLine("  {0,-8} {1,-14} HP {2,6}  {3,-10} AI {4,-11} target {5,-14} {6}", c.tag, c, s.hp,
+            Console.WriteLine("  {0,-6} {1,-14} HP {2,5}/{3,-5} {4,-10} AI {5,-11} target {6,-14} {7}", c.tag, c, s.hp, c.Status.MaxHP,
                 s.dead ? "dead" : s.action, s.ai, IsExist(c.Target) ? c.Target.ToString() : "-", s.buffs);
         }
     }

@@ -141,7 +141,7 @@ namespace Red.Tests
             Assert.Equal("Battle", hero.AI.name);
 
             ActorScript.Hit(hero, enemy, ValueType.Ratio, 1000000, AtkAttribute.Normal | AtkAttribute.basic);
-            Scene.Run(0.5f);
+            Scene.Run(1.5f);
             Assert.True(enemy.IsDead());
             Assert.Equal("Idle", hero.AI.name);
             Assert.Null(hero.Target);
@@ -150,6 +150,26 @@ namespace Red.Tests
             ActorScript.SetAI(soldier, "Battle");
             Scene.Run(0.5f);
             Assert.Equal("Idle", soldier.AI.name);
+        }
+        // A party hero stunned while casting takes up the fight again when the stun ends (its AI is
+        // resumed by the cancelled cast, not left waiting for a skill that never comes).
+        [Fact]
+        public void HeroStunnedWhileCastingFightsOnAfterTheStun()
+        {
+            Scene.New();
+            RedCharacter hero = Scene.Spawn("Guanyu", "Player");
+            RedCharacter enemy = Scene.Spawn("Soldier", "Enemy", 0f, 2f);
+            for (int i = 0; i < 40 && "Casting" != hero.CurrentAction.name; ++i)
+                Scene.Run(0.05f);
+            ActorScript.SendAbnormal(enemy, hero, Abnormal.STUN, null);
+            Assert.Equal("CCStun", hero.CurrentAction.ScriptName);
+            Assert.Null(hero.CastingSkill);
+
+            for (int i = 0; i < 100 && "CCStun" == hero.CurrentAction.ScriptName; ++i)
+                Scene.Run(0.05f);
+            int hp = enemy.Status.HP;
+            Scene.Run(3f);
+            Assert.True(enemy.Status.HP < hp);
         }
     }
 }

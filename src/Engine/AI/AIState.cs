@@ -46,12 +46,6 @@ namespace SharedEngine.Game
         /// <summary>The script playing the current state, or null when stopped.</summary>
         public IAIScript Script { get; private set; }
 
-        /// <summary>True while the AI waits (a time, a notification or a pause).</summary>
-        public bool IsWaiting
-        {
-            get { return m_suspended || m_wait > 0f || m_pause > 0f; }
-        }
-
         /// <summary>Changes to an AI state: the role maps it to a script, the old AI ends, the new one begins.</summary>
         public void Set(string state)
         {
@@ -146,15 +140,10 @@ namespace SharedEngine.Game
                 m_routine = null;   // the enumeration ran out: UpdateAI starts again next frame
                 return;
             }
-            m_wait = WaitTime(routine.Current);
+            m_wait = routine.Current.Time;
             // A wait with no time waits for the action this step started to notify; one that
             // started none (or that already notified) lasts a frame.
             m_suspended = m_wait <= 0f && !m_resumed && action != m_actor.CurrentAction;
-        }
-
-        private static float WaitTime(Suspender suspender)
-        {
-            return null == suspender ? 0f : suspender.Time;
         }
     }
 }

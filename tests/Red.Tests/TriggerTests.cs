@@ -9,10 +9,10 @@ namespace Red.Tests
     /// <summary>The trigger part: triggers of jobs J10-J12 and J16-J18 by their table names, and the rules they rest on.</summary>
     public class TriggerTests
     {
-        /// <summary>A character of the row with no critical and no dodge chance, so hits always land the same.</summary>
+        /// <summary>A character of the row with its AI stopped and no critical or dodge chance, so hits always land the same.</summary>
         private static RedCharacter Calm(string name, string tag, float x = 0f, float z = 0f)
         {
-            RedCharacter actor = Scene.Spawn(name, tag, x, z);
+            RedCharacter actor = ActionTests.Still(name, tag, x, z);
             actor.Status.Add(StatusType.Base, ValueType.Critical, -actor.Status.GetValue(StatusType.Total, ValueType.Critical));
             actor.Status.Add(StatusType.Base, ValueType.Dodge, -actor.Status.GetValue(StatusType.Total, ValueType.Dodge));
             return actor;

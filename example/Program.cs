@@ -134,7 +134,7 @@ public static class Program
         else if (now.hp > before.hp)
             Console.WriteLine("{0} is healed for {1} (HP {2})", at, now.hp - before.hp, now.hp);
         if (now.action != before.action && null != c.CastingSkill)
-            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Property.name);
+            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Name);
         else if (now.action != before.action && !IsPlain(now.action) && !now.dead)
             Console.WriteLine("{0} {1}", at, now.action);
         if (now.ai != before.ai && !now.dead)

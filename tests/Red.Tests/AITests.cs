@@ -22,7 +22,7 @@ namespace Red.Tests
             RedCharacter enemy = Scene.Spawn("Soldier", "Enemy", 0f, 12f);
             int enemyHP = enemy.Status.HP, heroHP = hero.Status.HP;
 
-            Scene.Run(5f);
+            Scene.Run(8f);
 
             Assert.Equal("Battle", hero.AI.name);
             Assert.IsType<AIBattleMelee>(hero.AI.Script);

@@ -106,9 +106,9 @@ public static class Program
         bool heroesStand = party.Any(c => !c.IsDead());
         bool enemiesStand = group.Any(c => !c.IsDead());
         if (heroesStand == enemiesStand)
-            Console.WriteLine("Time is up after {0:F1} s: no winner.", Time.time);
+            Console.WriteLine("Time is up after {0:F2} s: no winner.", Time.time);
         else
-            Console.WriteLine("{0} win after {1:F1} s.", heroesStand ? "The heroes" : "The enemies", Time.time);
+            Console.WriteLine("{0} win after {1:F2} s.", heroesStand ? "The heroes" : "The enemies", Time.time);
         return 0;
     }
 
@@ -159,7 +159,7 @@ public static class Program
 
     private static void Report(IEnumerable<RedCharacter> all)
     {
-        Console.WriteLine("--- {0:F1} s", Time.time);
+        Console.WriteLine("--- {0:F2} s", Time.time);
         foreach (RedCharacter c in all)
         {
             Seen s = Look(c);

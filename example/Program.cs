@@ -106,9 +106,9 @@ public static class Program
         bool heroesStand = party.Any(c => !c.IsDead());
         bool enemiesStand = group.Any(c => !c.IsDead());
         if (heroesStand == enemiesStand)
-            Console.WriteLine("Time is up after {0:F1} s: no winner.", Time.time);
+            Console.WriteLine("Time is up after {0:F2} s: no winner.", Time.time);
         else
-            Console.WriteLine("{0} win after {1:F1} s.", heroesStand ? "The heroes" : "The enemies", Time.time);
+            Console.WriteLine("{0} win after {1:F2} s.", heroesStand ? "The heroes" : "The enemies", Time.time);
         return 0;
     }
 
@@ -134,7 +134,7 @@ public static class Program
         else if (now.hp > before.hp)
             Console.WriteLine("{0} is healed for {1} (HP {2})", at, now.hp - before.hp, now.hp);
         if (now.action != before.action && null != c.CastingSkill)
-            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Property.name);
+            Console.WriteLine("{0} {1} {2}", at, now.action == "Casting" ? "casts" : "uses", c.CastingSkill.Name);
         else if (now.action != before.action && !IsPlain(now.action) && !now.dead)
             Console.WriteLine("{0} {1}", at, now.action);
         if (now.ai != before.ai && !now.dead)
@@ -159,7 +159,7 @@ public static class Program
 
     private static void Report(IEnumerable<RedCharacter> all)
     {
-        Console.WriteLine("--- {0:F1} s", Time.time);
+        Console.WriteLine("--- {0:F2} s", Time.time);
         foreach (RedCharacter c in all)
         {
             Seen s = Look(c);

@@ -7,7 +7,7 @@ using UnityEngine;
 
 /// <summary>
 /// Does Unity's part for the battle scene: makes the game object with ScriptInitializer (so Awake wires
-/// the factories), makes a party of heroes (the first is the leader, the others follow it) and a group
+/// the factories), makes a party of heroes (a leader, the others follow it) and a group
 /// of enemies from the character table, marks the battle area (and the world boss's meteor spots), then
 /// runs frames through the frame driver until one side has fallen or the time limit passes, printing
 /// what a player would see.
@@ -51,6 +51,13 @@ public static class Program
             return 1;
         }
 
+        // The leader is the first hero of the Leader role (the first hero when none has it); it goes first.
+        string leaderName = heroes.FirstOrDefault(n => CharacterTable.Get(n).Role == "Leader") ?? heroes[0];
+        heroes = new[] { leaderName }.Concat(heroes.Where((n, i) => i != Array.IndexOf(heroes, leaderName))).ToArray();
+        // Only the Leader role's idle AI runs to the battle area; the others wait for an enemy within
+        // their 20 units of sight, so without one the enemies stand nearer.
+        float distance = CharacterTable.Get(leaderName).Role == "Leader" ? 35f : 18f;
+
         UnityEngine.Random.InitState(1);
         new GameObject("ScriptInitializer").AddComponent<ScriptInitializer>();
 
@@ -66,7 +73,7 @@ public static class Program
         List<RedCharacter> group = new List<RedCharacter>();
         for (int i = 0; i < enemies.Length; ++i)
         {
-            group.Add(RedCharacter.Spawn(enemies[i], "Enemy", new Vector3(3f * i - 1.5f * (enemies.Length - 1), 0f, 35f + (i % 2) * 2f), i));
+            group.Add(RedCharacter.Spawn(enemies[i], "Enemy", new Vector3(3f * i - 1.5f * (enemies.Length - 1), 0f, distance + (i % 2) * 2f), i));
             group[i].transform.forward = -Vector3.forward;
         }
 

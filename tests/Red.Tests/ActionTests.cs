@@ -11,19 +11,12 @@ namespace Red.Tests
     public class ActionTests
     {
         /// <summary>A character whose AI is stopped, so the test alone sets its actions.</summary>
-        internal static RedCharacter Still(string name, string tag, float x = 0f, float z = 0f)
-        {
-            RedCharacter actor = Scene.Spawn(name, tag, x, z);
-            actor.AI.Stop();
-            return actor;
-        }
-
         // J19: MoveToPos walks toward the goal at the move speed, facing it, and goes back to Idle on arrival.
         [Fact]
         public void J19_MoveToPosWalksAtItsSpeedThenGoesIdle()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
             Assert.Equal("Idle", hero.CurrentAction.name);
 
             Assert.True(ActorScript.SetAction(hero, "MoveToPos"));
@@ -44,8 +37,8 @@ namespace Red.Tests
         public void J19_BackDashLastsItsForcedClipLengthAndMovesAway()
         {
             Scene.New();
-            RedCharacter archer = Still("Huangzhong", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 3f);
+            RedCharacter archer = Scene.Still("Huangzhong", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 3f);
             archer.Target = enemy;
 
             Assert.True(ActorScript.SetAction(archer, "BackDash"));
@@ -62,8 +55,8 @@ namespace Red.Tests
         public void J20_AttackSwingsInClipOrderAndLandsAHitAsEachEnds()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             hero.Target = enemy;
             int hp = enemy.Status.HP;
 
@@ -93,8 +86,8 @@ namespace Red.Tests
         public void AttackBtnSwingsWhileTheSignalIsHeld()
         {
             Scene.New();
-            RedCharacter leader = Still("Guanyu", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter leader = Scene.Still("Guanyu", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             leader.Target = enemy;
             VirtualInput.GetSignal(SignalCode.Attack).CurrentState = SignalState.Hold;
 
@@ -113,7 +106,7 @@ namespace Red.Tests
         public void J21_KnockDownStopsAndBlocksOtherActionsUntilItsClipEnds()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
             ActorScript.SetAction(hero, "MoveToPos");
             ActorScript.MoveTo(hero, new Vector3(0f, 0f, 20f));
 
@@ -135,8 +128,8 @@ namespace Red.Tests
         public void J22_DeathTakesTheRolesDeadStateAndKeepsIt()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             enemy.transform.forward = Vector3.back;
 
             ActorScript.Hit(hero, enemy, ValueType.VALUE, 100000, AtkAttribute.Normal);
@@ -159,8 +152,8 @@ namespace Red.Tests
         public void J06_StunAndFrozenTakeTheActionAway()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
 
             ActorScript.SendAbnormal(hero, enemy, Abnormal.STUN, null);
             Assert.Equal("CCStun", enemy.CurrentAction.name);

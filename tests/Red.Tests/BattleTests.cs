@@ -9,14 +9,6 @@ namespace Red.Tests
     public class BattleTests
     {
         /// <summary>A Soldier (1500 HP, Atk 80, Def 20) with no critical and no dodge chance, so hits are exact.</summary>
-        private static RedCharacter Calm(string tag, float x = 0f)
-        {
-            RedCharacter actor = Scene.Spawn("Soldier", tag, x);
-            actor.Status.Add(StatusType.Base, ValueType.Critical, -actor.Status.GetValue(StatusType.Total, ValueType.Critical));
-            actor.Status.Add(StatusType.Base, ValueType.Dodge, -actor.Status.GetValue(StatusType.Total, ValueType.Dodge));
-            return actor;
-        }
-
         private static int Dodge(RedCharacter actor)
         {
             return actor.Status.GetValue(StatusType.Total, ValueType.Dodge);
@@ -26,7 +18,7 @@ namespace Red.Tests
         public void J02_AddStatusRatioSpeedsUpForItsLifetimeThenRestores()
         {
             Scene.New();
-            RedCharacter soldier = Calm("Enemy");
+            RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
             ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
             Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
             Assert.Equal(4.8f, soldier.MoveSpeed, 3);
@@ -40,7 +32,7 @@ namespace Red.Tests
         public void J03_PassiveHpAndResistanceComeOffExactly()
         {
             Scene.New();
-            RedCharacter soldier = Calm("Enemy");
+            RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
             ActorScript.Buff(soldier, soldier, "천봉원수", null);
             Assert.Equal(2000, soldier.Status.MaxHP);
             Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
@@ -53,8 +45,8 @@ namespace Red.Tests
         public void J04_ReflexesStackDodgeOnHitsTakenAndDropThemTwoSecondsLater()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.Buff(player, player, "반사신경", null);
             ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.IgnoreDodge);
             ActorScript.Hit(enemy, player, ValueType.Ratio, 1000, AtkAttribute.IgnoreDodge);
@@ -69,8 +61,8 @@ namespace Red.Tests
         public void J05_BloodHitsAtOnceThenEveryRepeatUntilItsTimeEnds()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             // value 100 per mille of Atk 80 is 8, cut by Def 20 to 7: ticks at 0, 1, 2 and 3 s.
             ActorScript.SendAbnormal(enemy, player, Abnormal.BLOOD, null);
             Assert.Equal(1493, player.Status.HP);
@@ -89,8 +81,8 @@ namespace Red.Tests
         public void J06_ColdSlowsWhileItLastsAndClearsItsState()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.SendAbnormal(enemy, player, Abnormal.COLD, null);
             Assert.True(player.HasAbnormal(Abnormal.cold));
             Assert.Equal(2.8f, player.MoveSpeed, 3);
@@ -105,8 +97,8 @@ namespace Red.Tests
         public void J07_ImmuneAbnormalResistsStatesUntilRemoved()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.Buff(player, player, "ImmuneAbnormal", null);
             ActorScript.SendAbnormal(enemy, player, Abnormal.COLD | Abnormal.SHOCK, null);
             Assert.False(player.HasAbnormal(Abnormal.COLD | Abnormal.SHOCK));
@@ -121,8 +113,8 @@ namespace Red.Tests
         public void J08_ShieldAbsorbsHitsThenBreaksAndRemovesItself()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             // Shield: I 500 per mille of the sender's base attack 80 = 40.
             ActorScript.Buff(player, player, "보호막", null);
             ActorScript.Hit(enemy, player, ValueType.VALUE, 30, AtkAttribute.Direct);
@@ -138,8 +130,8 @@ namespace Red.Tests
         public void J09_ColdMasteryRaisesHitsOnSlowedTargets()
         {
             Scene.New();
-            RedCharacter player = Calm("Player");
-            RedCharacter enemy = Calm("Enemy", 2f);
+            RedCharacter player = Scene.Calm("Soldier", "Player");
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 2f);
             ActorScript.Buff(player, player, "냉기강화", null);
             player.Status.Add(StatusType.AtkAdd, ValueType.Critical, -100);
             ActorScript.Hit(player, enemy, ValueType.VALUE, 100, AtkAttribute.Direct);
@@ -153,8 +145,8 @@ namespace Red.Tests
         public void J10_BlockMasterHealsOnADodgedHitOncePerSecond()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.Buff(player, player, "막기의달인", null);
             player.Status.Add(StatusType.Base, ValueType.Dodge, 1000);
             player.Status.HP = 1000;
@@ -171,8 +163,8 @@ namespace Red.Tests
         public void J11_DodgeMasteryTurnsResistanceOnBelowItsHpMarkAndOffAbove()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.Buff(player, player, "회피강화", null);
             player.Status.HP = 500;
             // hpr 300 of 1500 HP: the mark is 450; a hit leaving 400 turns resr 300 on.
@@ -187,7 +179,7 @@ namespace Red.Tests
         public void ReplaceBuffRedThroughTheSlot_EmptyTypeAddsSameTypeRefusesSameNameStacksAndResets()
         {
             Scene.New();
-            RedCharacter soldier = Calm("Enemy");
+            RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
             // An empty Type is always allowed: two 무기제련 add their critical twice.
             ActorScript.Buff(soldier, soldier, "무기제련", null);
             ActorScript.Buff(soldier, soldier, "무기제련", null);
@@ -214,8 +206,8 @@ namespace Red.Tests
         public void RemoveByKindEndsTheOldestOfThatKindOrAllOfThem()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             ActorScript.Buff(player, player, "무기제련", null);
             ActorScript.SendAbnormal(enemy, player, Abnormal.SHOCK, null);
             ActorScript.SendAbnormal(enemy, player, Abnormal.COLD, null);
@@ -233,8 +225,8 @@ namespace Red.Tests
         public void ObserversSeeAHitSenderFirstThenByOrderAndARemovedOneNoMore()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             List<string> seen = new List<string>();
             System.Action<BattleMsg> late = m => seen.Add("late");
             System.Action<BattleMsg> early = m => { seen.Add("early"); m.Value *= 2; };
@@ -256,8 +248,8 @@ namespace Red.Tests
         public void DodgedHitTakesNothingAndCriticalHitTakesHalfAgainMore()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             List<BattleMsg> seen = new List<BattleMsg>();
             ActorScript.ObserveRecvBattle(player, seen.Add);
             player.Status.Add(StatusType.Base, ValueType.Dodge, 1000);
@@ -279,8 +271,8 @@ namespace Red.Tests
         public void HpZeroIsDeathOnceAndTheDeadTakeNoMoreHitsOrHeals()
         {
             Scene.New();
-            RedCharacter enemy = Calm("Enemy");
-            RedCharacter player = Calm("Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
             int deaths = 0;
             player.AddDeadCallback(c => deaths++);
             ActorScript.Hit(enemy, player, ValueType.VALUE, 1499, AtkAttribute.Direct);

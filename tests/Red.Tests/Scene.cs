@@ -22,6 +22,23 @@ namespace Red.Tests
             return RedCharacter.Spawn(name, tag, new Vector3(x, 0f, z), index);
         }
 
+        /// <summary>A character of the row with its AI stopped, so it only does what the test asks.</summary>
+        public static RedCharacter Still(string name, string tag, float x = 0f, float z = 0f)
+        {
+            RedCharacter actor = Spawn(name, tag, x, z);
+            actor.AI.Stop();
+            return actor;
+        }
+
+        /// <summary>A still character with no critical or dodge chance, so hits always land the same.</summary>
+        public static RedCharacter Calm(string name, string tag, float x = 0f, float z = 0f)
+        {
+            RedCharacter actor = Still(name, tag, x, z);
+            actor.Status.Add(StatusType.Base, ValueType.Critical, -actor.Status.GetValue(StatusType.Total, ValueType.Critical));
+            actor.Status.Add(StatusType.Base, ValueType.Dodge, -actor.Status.GetValue(StatusType.Total, ValueType.Dodge));
+            return actor;
+        }
+
         /// <summary>Runs frames of 0.05 s for the given seconds.</summary>
         public static void Run(float seconds)
         {

@@ -8,11 +8,6 @@ namespace Red.Tests
 {
     public class SkillTests
     {
-        private static RedCharacter Still(string name, string tag, float x = 0f, float z = 0f)
-        {
-            return ActionTests.Still(name, tag, x, z);
-        }
-
         // J13: a table skill casts through Casting and Skill (DoSkill), plays its FX after its start time,
         // spawns its trigger from the caster (SEnemyInRangeTrig: curse on the enemy, blessing on the caster),
         // goes back to Idle when its clip ends and waits its cool-down.
@@ -20,8 +15,8 @@ namespace Red.Tests
         public void J13_EnemyInRangeSkillCastsThroughCastingAndSkillAndSpawnsItsTrigger()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             Skill skill = hero.Skills.Single();
 
             Assert.True(skill.IsAvailable(false));
@@ -59,8 +54,8 @@ namespace Red.Tests
         public void J14_GuanyuSkillRunsItsTimelineOfThreeHits()
         {
             Scene.New();
-            RedCharacter leader = Still("Guanyu", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter leader = Scene.Still("Guanyu", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             int hp = enemy.Status.HP;
 
             leader.Skills.Single().Use(false);
@@ -85,8 +80,8 @@ namespace Red.Tests
         public void J15_HealSkillHealsTheWoundedFriend()
         {
             Scene.New();
-            RedCharacter healer = Still("Liubei", "Player");
-            RedCharacter friend = Still("Zhangfei", "Player", 3f, 0f);
+            RedCharacter healer = Scene.Still("Liubei", "Player");
+            RedCharacter friend = Scene.Still("Zhangfei", "Player", 3f, 0f);
             friend.Status.HP = friend.Status.MaxHP / 2;
 
             healer.Skills.Single().Use(true);
@@ -99,7 +94,7 @@ namespace Red.Tests
         public void ASkillWhoseConditionSaysCannotIsNotCast()
         {
             Scene.New();
-            RedCharacter healer = Still("Liubei", "Player");
+            RedCharacter healer = Scene.Still("Liubei", "Player");
             Skill heal = healer.Skills.Single();
 
             Assert.False(heal.IsAvailable(true));
@@ -130,8 +125,8 @@ namespace Red.Tests
         public void ACancelledCastDoesNotFire()
         {
             Scene.New();
-            RedCharacter hero = Still("Zhangfei", "Player");
-            RedCharacter enemy = Still("Soldier", "Enemy", 0f, 2f);
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
             int hp = hero.Status.HP;
 
             enemy.Skills.First(skill => "더블어택" == skill.Name).Use(true);

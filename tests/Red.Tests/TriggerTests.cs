@@ -9,15 +9,6 @@ namespace Red.Tests
     /// <summary>The trigger part: triggers of jobs J10-J12 and J16-J18 by their table names, and the rules they rest on.</summary>
     public class TriggerTests
     {
-        /// <summary>A character of the row with its AI stopped and no critical or dodge chance, so hits always land the same.</summary>
-        private static RedCharacter Calm(string name, string tag, float x = 0f, float z = 0f)
-        {
-            RedCharacter actor = ActionTests.Still(name, tag, x, z);
-            actor.Status.Add(StatusType.Base, ValueType.Critical, -actor.Status.GetValue(StatusType.Total, ValueType.Critical));
-            actor.Status.Add(StatusType.Base, ValueType.Dodge, -actor.Status.GetValue(StatusType.Total, ValueType.Dodge));
-            return actor;
-        }
-
         private static bool HasBuff(RedCharacter actor, string name)
         {
             return actor.BuffManager.Buffs.Any(b => b.Name == name);
@@ -34,8 +25,8 @@ namespace Red.Tests
         public void J10_FireBlessingSendsItsCounterBackAtTheAttacker()
         {
             Scene.New();
-            RedCharacter asura = Calm("Soldier", "Player");
-            RedCharacter attacker = Calm("Soldier", "Enemy", 0f, 8f);
+            RedCharacter asura = Scene.Calm("Soldier", "Player");
+            RedCharacter attacker = Scene.Calm("Soldier", "Enemy", 0f, 8f);
             ActorScript.Buff(asura, asura, "불의가호", null);
             ActorScript.Hit(attacker, asura, ValueType.Ratio, 1000, AtkAttribute.Normal | AtkAttribute.basic);
             Assert.Equal(1500, attacker.Status.HP);
@@ -47,8 +38,8 @@ namespace Red.Tests
         public void J11_LastStandSurvivesAtOneHpAndMakesItsHolderUnbeatable()
         {
             Scene.New();
-            RedCharacter zhangfei = Calm("Soldier", "Player");
-            RedCharacter enemy = Calm("Soldier", "Enemy", 0f, 2f);
+            RedCharacter zhangfei = Scene.Calm("Soldier", "Player");
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 0f, 2f);
             ActorScript.Buff(zhangfei, zhangfei, "최후의저항", null);
             ActorScript.Hit(enemy, zhangfei, ValueType.VALUE, 5000, AtkAttribute.Direct);
             Assert.Equal(1, zhangfei.Status.HP);
@@ -61,9 +52,9 @@ namespace Red.Tests
         public void J12_LordsVirtueAuraRaisesFriendsInsideAndTakesItBackOnLeaveAndEnd()
         {
             Scene.New();
-            RedCharacter liubei = Calm("Soldier", "Player");
-            RedCharacter friend = Calm("Soldier", "Player", 2f);
-            RedCharacter enemy = Calm("Soldier", "Enemy", 0f, 2f);
+            RedCharacter liubei = Scene.Calm("Soldier", "Player");
+            RedCharacter friend = Scene.Calm("Soldier", "Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 0f, 2f);
             ActorScript.Buff(liubei, liubei, "군주의덕", Param(global::Param.atkr, 500));
             Scene.Run(0.1f);
             Assert.Equal(120, friend.Status.Total(Status.Stat.Atk));
@@ -87,10 +78,10 @@ namespace Red.Tests
         public void J16_ZoneHitsAndPushesEnemiesInItsBoxOnceAndSparesTheRest()
         {
             Scene.New();
-            RedCharacter guanyu = Calm("Soldier", "Player");
-            RedCharacter inside = Calm("Soldier", "Enemy", 0f, 3f);
-            RedCharacter aside = Calm("Soldier", "Enemy", 3f, 0f);
-            RedCharacter friend = Calm("Soldier", "Player", 0f, 2f);
+            RedCharacter guanyu = Scene.Calm("Soldier", "Player");
+            RedCharacter inside = Scene.Calm("Soldier", "Enemy", 0f, 3f);
+            RedCharacter aside = Scene.Calm("Soldier", "Enemy", 3f, 0f);
+            RedCharacter friend = Scene.Calm("Soldier", "Player", 0f, 2f);
             ActorScript.CreateTrigger("GuanyuAT3", null, guanyu, null, Vector3.up);
             Scene.Run(0.05f);
             int hp = inside.Status.HP;
@@ -107,8 +98,8 @@ namespace Red.Tests
         public void J17_ProjectileHitsItsReceiverOnArrivalNotBefore()
         {
             Scene.New();
-            RedCharacter archer = Calm("Soldier", "Player");
-            RedCharacter enemy = Calm("Soldier", "Enemy", 0f, 10f);
+            RedCharacter archer = Scene.Calm("Soldier", "Player");
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 0f, 10f);
             ActorScript.CreateTrigger("SunshangxiangPT1", null, archer, enemy, Vector3.up);
             Scene.Run(0.2f);
             Assert.Equal(1500, enemy.Status.HP);
@@ -122,10 +113,10 @@ namespace Red.Tests
         public void J18_BlessingAndCurseGivesFriendsTheFriendBuffAndOthersTheEnemyBuff()
         {
             Scene.New();
-            RedCharacter caster = Calm("Soldier", "Player");
-            RedCharacter friend = Calm("Soldier", "Player", 2f);
-            RedCharacter enemy = Calm("Soldier", "Enemy", 0f, 3f);
-            RedCharacter far = Calm("Soldier", "Enemy", 0f, 9f);
+            RedCharacter caster = Scene.Calm("Soldier", "Player");
+            RedCharacter friend = Scene.Calm("Soldier", "Player", 2f);
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 0f, 3f);
+            RedCharacter far = Scene.Calm("Soldier", "Enemy", 0f, 9f);
             ActorScript.CreateTrigger("SEnemyInRangeTrig", null, caster, caster, Vector3.up);
             Scene.Run(0.1f);
             Assert.True(HasBuff(friend, "축복과저주아군"));
@@ -139,8 +130,8 @@ namespace Red.Tests
         public void VisitorLimitLetsInOnlyTheNearestNewcomers()
         {
             Scene.New();
-            RedCharacter zhangfei = Calm("Soldier", "Player");
-            RedCharacter near = Calm("Soldier", "Player", 0.3f);
+            RedCharacter zhangfei = Scene.Calm("Soldier", "Player");
+            RedCharacter near = Scene.Calm("Soldier", "Player", 0.3f);
             ActorScript.CreateTrigger("ZhangfeiPT2", null, zhangfei, zhangfei, Vector3.up);
             Scene.Run(0.2f);
             Assert.True(HasBuff(zhangfei, "Unbeatable"));
@@ -151,8 +142,8 @@ namespace Red.Tests
         public void RepeatsComeEveryRepeatTimeAfterEntryUntilTheAreaEnds()
         {
             Scene.New();
-            RedCharacter healer = Calm("Soldier", "Player");
-            RedCharacter hurt = Calm("Soldier", "Player", 2f);
+            RedCharacter healer = Scene.Calm("Soldier", "Player");
+            RedCharacter hurt = Scene.Calm("Soldier", "Player", 2f);
             hurt.Status.HP = 500;
             ActorScript.CreateTrigger("STriggerTrig", null, healer, null, Vector3.up);
             Scene.Run(0.05f);
@@ -170,8 +161,8 @@ namespace Red.Tests
         public void ProjectileFollowsAReceiverThatMovedAndBouncesOnToOthersNotHitYet()
         {
             Scene.New();
-            RedCharacter archer = Calm("Soldier", "Player");
-            RedCharacter enemy = Calm("Soldier", "Enemy", 0f, 10f);
+            RedCharacter archer = Scene.Calm("Soldier", "Player");
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy", 0f, 10f);
             ActorScript.CreateTrigger("SunshangxiangPT1", null, archer, enemy, Vector3.up);
             Scene.Run(0.2f);
             ActorScript.Warp(enemy, new Vector3(0f, 0f, 20f));
@@ -181,8 +172,8 @@ namespace Red.Tests
             Assert.True(enemy.Status.HP < 1500);
 
             Scene.New();
-            archer = Calm("Soldier", "Player");
-            RedCharacter[] enemies = { Calm("Soldier", "Enemy", 0f, 5f), Calm("Soldier", "Enemy", 3f, 5f), Calm("Soldier", "Enemy", 6f, 5f) };
+            archer = Scene.Calm("Soldier", "Player");
+            RedCharacter[] enemies = { Scene.Calm("Soldier", "Enemy", 0f, 5f), Scene.Calm("Soldier", "Enemy", 3f, 5f), Scene.Calm("Soldier", "Enemy", 6f, 5f) };
             ActorScript.CreateTrigger("혼돈의샷Trig", null, archer, enemies[0], Vector3.up);
             Scene.Run(2f);
             Assert.True(enemies[2].Status.HP < 1500);
@@ -193,13 +184,13 @@ namespace Red.Tests
         public void SearchesOrderFilterExcludeAndRetarget()
         {
             Scene.New();
-            RedCharacter me = Calm("Soldier", "Player");
-            RedCharacter friend = Calm("Soldier", "Player", 1f);
-            RedCharacter near = Calm("Soldier", "Enemy", 0f, 2f);
-            RedCharacter weak = Calm("Archer", "Enemy", 0f, 4f);
-            RedCharacter hurt = Calm("Soldier", "Enemy", 0f, 6f);
-            RedCharacter outside = Calm("Soldier", "Enemy", 0f, 30f);
-            RedCharacter dead = Calm("Soldier", "Enemy", 0f, 1f);
+            RedCharacter me = Scene.Calm("Soldier", "Player");
+            RedCharacter friend = Scene.Calm("Soldier", "Player", 1f);
+            RedCharacter near = Scene.Calm("Soldier", "Enemy", 0f, 2f);
+            RedCharacter weak = Scene.Calm("Archer", "Enemy", 0f, 4f);
+            RedCharacter hurt = Scene.Calm("Soldier", "Enemy", 0f, 6f);
+            RedCharacter outside = Scene.Calm("Soldier", "Enemy", 0f, 30f);
+            RedCharacter dead = Scene.Calm("Soldier", "Enemy", 0f, 1f);
             hurt.Status.HP = 1000;
             dead.Status.HP = 0;
             friend.Status.HP = 100;
@@ -230,8 +221,8 @@ namespace Red.Tests
         public void MovesRunInTheMoversFrameAndLandBesideOrPastTheirTarget()
         {
             Scene.New();
-            RedCharacter dasher = Calm("Soldier", "Player");
-            RedCharacter target = Calm("Soldier", "Enemy", 10f, 0f);
+            RedCharacter dasher = Scene.Calm("Soldier", "Player");
+            RedCharacter target = Scene.Calm("Soldier", "Enemy", 10f, 0f);
             dasher.transform.forward = Vector3.right;
             ActorScript.CreateMoveEvent(dasher, Vector3.forward, 4f, 0.2f, 0.1f);
             Scene.Run(0.1f);

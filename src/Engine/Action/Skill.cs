@@ -190,13 +190,8 @@ namespace SharedEngine
                     }).ToArray(),
                     TrailFXInfos = TableFile.List(row, "TrailFX").Select(cell => cell.Split('@'))
                         .Select(part => new TrailFXInfo { fx = part[0], node = part[1] }).ToArray(),
-                    param = new RedParam(),
+                    param = TableFile.Params(row, "Params"),
                 };
-                foreach (string cell in TableFile.List(row, "Params"))
-                {
-                    string[] part = cell.Split('=');
-                    property.param[(Param)Enum.Parse(typeof(Param), part[0].Trim())] = int.Parse(part[1]);
-                }
                 s_rows[property.name] = property;
             }
         }

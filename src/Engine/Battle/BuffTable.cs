@@ -69,15 +69,10 @@ namespace BuffTable
                     fxName = TableFile.Text(cells, "FX"),
                     valuePair1 = Pair(TableFile.Text(cells, "ValuePair1")),
                     valuePair2 = Pair(TableFile.Text(cells, "ValuePair2")),
-                    param = new RedParam(),
+                    param = TableFile.Params(cells, "Params"),
                 };
                 if (string.IsNullOrEmpty(row.script))
                     row.script = row.name;
-                foreach (string entry in TableFile.List(cells, "Params"))
-                {
-                    string[] pair = entry.Split('=');
-                    row.param[(Param)Enum.Parse(typeof(Param), pair[0].Trim())] = int.Parse(pair[1]);
-                }
                 s_rows[row.name] = row;
             }
         }

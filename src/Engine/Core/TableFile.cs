@@ -54,6 +54,18 @@ namespace SharedEngine
             return row.TryGetValue(column, out cell) ? cell : "";
         }
 
+        /// <summary>A cell of script numbers, "Param=value;..." (Value8=300;Value22=4000), as a RedParam.</summary>
+        public static RedParam Params(Dictionary<string, string> row, string column)
+        {
+            RedParam param = new RedParam();
+            foreach (string entry in List(row, column))
+            {
+                string[] pair = entry.Split('=');
+                param[(Param)Enum.Parse(typeof(Param), pair[0].Trim())] = int.Parse(pair[1]);
+            }
+            return param;
+        }
+
         /// <summary>A cell holding a list separated by ';' (empty parts dropped).</summary>
         public static string[] List(Dictionary<string, string> row, string column)
         {

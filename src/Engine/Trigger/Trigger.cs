@@ -123,11 +123,7 @@ namespace SharedEngine
                     MoveDirection = new Vector3(Number(dir[0]), Number(dir[1]), Number(dir[2]));
                 MoveDistance = TableFile.Float(cells, "MoveDistance");
                 MoveLifeTime = TableFile.Float(cells, "MoveLifeTime");
-                foreach (string entry in TableFile.List(cells, "Params"))
-                {
-                    string[] pair = entry.Split('=');
-                    Params[(Param)Enum.Parse(typeof(Param), pair[0].Trim())] = int.Parse(pair[1]);
-                }
+                Params = TableFile.Params(cells, "Params");
             }
 
             public readonly string Name;
@@ -160,7 +156,7 @@ namespace SharedEngine
             public readonly float MoveDistance;
             public readonly float MoveLifeTime;
             /// <summary>Values the script reads when the caller's param does not hold them.</summary>
-            public readonly RedParam Params = new RedParam();
+            public readonly RedParam Params;
 
             private static float Number(string text)
             {

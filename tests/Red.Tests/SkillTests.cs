@@ -61,7 +61,7 @@ namespace Red.Tests
             leader.Skills.Single().Use(false);
             Scene.Run(0.1f);
             Assert.True(GameObject.Find("fx_hr_guanyu_trail_01"));
-            Assert.Empty(FXPlayer.Instance.Played.Where(fx => fx == "fx_hr_guanyu_askill_01"));
+            Assert.DoesNotContain("fx_hr_guanyu_askill_01", FXPlayer.Instance.Played);
             Scene.Run(0.3f);
             Assert.Contains("fx_hr_guanyu_askill_01", FXPlayer.Instance.Played);
             Assert.Equal(hp, enemy.Status.HP);

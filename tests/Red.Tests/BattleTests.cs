@@ -194,6 +194,8 @@ namespace Red.Tests
             ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
             Buff buff = soldier.BuffManager.Buffs.Single(b => b.Name == "AddStatusRatio");
             Assert.Equal(2, buff.OverlapCnt);
+            ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
+            Assert.Equal(3, buff.OverlapCnt);
             Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
             Scene.Run(4f);
             Assert.Contains(buff, soldier.BuffManager.Buffs);

@@ -53,8 +53,8 @@ public class Restrain : RedBuffScript
     public override void OnEnd()
     {
         // The move speed is recomputed from status when the effect ends.
-        Receiver.ApplyMoveSpd();
         Receiver.Status.Add(StatusType.BUFF, ValueType.MOVE_SPD, 0);
+        Receiver.ApplyMoveSpd();
 
         Receiver.RemoveAbnormal(Abnormal.RESTRAIN);
     }

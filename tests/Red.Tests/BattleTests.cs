@@ -78,6 +78,21 @@ namespace Red.Tests
         }
 
         [Fact]
+        public void J06_RestrainHoldsItsReceiverStillThenLetsItMoveAgain()
+        {
+            Scene.New();
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Guanyu", "Player", 3f);
+            float speed = enemy.MoveController.Speed;
+            ActorScript.SendAbnormal(player, enemy, Abnormal.RESTRAIN, null);
+            Scene.Run(0.5f);
+            Assert.Equal(0f, enemy.MoveController.Speed);
+            Scene.Run(10f);
+            Assert.False(enemy.HasAbnormal(Abnormal.RESTRAIN));
+            Assert.Equal(speed, enemy.MoveController.Speed);
+        }
+
+        [Fact]
         public void J06_ColdSlowsWhileItLastsAndClearsItsState()
         {
             Scene.New();

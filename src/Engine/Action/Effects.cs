@@ -68,16 +68,11 @@ namespace SharedEngine
                     string[] parts = node.Split('=');
                     string[] xyz = parts[1].Split(',');
                     GameObject child = new GameObject(parts[0]);
-                    child.transform.position = go.transform.position + new Vector3(Number(xyz[0]), Number(xyz[1]), Number(xyz[2]));
+                    child.transform.position = go.transform.position + new Vector3(TableFile.Number(xyz[0]), TableFile.Number(xyz[1]), TableFile.Number(xyz[2]));
                     child.transform.SetParent(go.transform);
                 }
             }
             return new Effect(go);
-        }
-
-        private static float Number(string text)
-        {
-            return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
         }
 
         private static Dictionary<string, string[]> Nodes

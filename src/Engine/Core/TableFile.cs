@@ -48,6 +48,12 @@ namespace SharedEngine
                 System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0f;
         }
 
+        /// <summary>A number written in a cell's part, such as one coordinate of "x,y,z".</summary>
+        public static float Number(string text)
+        {
+            return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
         public static string Text(Dictionary<string, string> row, string column)
         {
             string cell;

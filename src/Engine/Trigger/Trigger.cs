@@ -120,7 +120,7 @@ namespace SharedEngine
                 FBuff = TableFile.Text(cells, "FBuff");
                 string[] dir = TableFile.List(cells, "MoveDirection");
                 if (dir.Length == 3)
-                    MoveDirection = new Vector3(Number(dir[0]), Number(dir[1]), Number(dir[2]));
+                    MoveDirection = new Vector3(TableFile.Number(dir[0]), TableFile.Number(dir[1]), TableFile.Number(dir[2]));
                 MoveDistance = TableFile.Float(cells, "MoveDistance");
                 MoveLifeTime = TableFile.Float(cells, "MoveLifeTime");
                 Params = TableFile.Params(cells, "Params");
@@ -157,11 +157,6 @@ namespace SharedEngine
             public readonly float MoveLifeTime;
             /// <summary>Values the script reads when the caller's param does not hold them.</summary>
             public readonly RedParam Params;
-
-            private static float Number(string text)
-            {
-                return float.Parse(text, System.Globalization.CultureInfo.InvariantCulture);
-            }
         }
 
         private static Dictionary<string, Row> s_rows;

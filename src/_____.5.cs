@@ -36,6 +36,7 @@ public class 참모트리거 : RedTriggerScript
 	{
 		foreach (var friend in m_friends) {
 			friend.Status.Add(StatusType.AtkSpd, ValueType.Ratio, -RedParam[Param.Arng]);
+			ActorScript.ApplyAtkSpd(friend);
 		}
 		m_friends.Clear();
 	}
@@ -48,6 +49,7 @@ public class 참모트리거 : RedTriggerScript
 			return;
 
 		target.Status.Add(StatusType.AtkSpd, ValueType.Ratio, RedParam[Param.Arng]);
+		ActorScript.ApplyAtkSpd(target);
 		m_friends.Add(target);
 	}
 
@@ -59,6 +61,7 @@ public class 참모트리거 : RedTriggerScript
 			return;
 
 		target.Status.Add(StatusType.AtkSpd, ValueType.Ratio, -RedParam[Param.Arng]);
+		ActorScript.ApplyAtkSpd(target);
 		m_friends.Remove(target);
 	}
 	

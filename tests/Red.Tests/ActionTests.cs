@@ -174,6 +174,16 @@ namespace Red.Tests
             Assert.False(enemy.IsPaused);
             Assert.True(ActorScript.SetAction(enemy, "Attack"));
 
+            // A stun that lands during a freeze holds once the freeze ends, until its own time ends.
+            ActorScript.SendAbnormal(hero, enemy, Abnormal.FROZEN, null);
+            Scene.Run(0.2f);
+            ActorScript.SendAbnormal(hero, enemy, Abnormal.STUN, null);
+            Scene.Run(2.9f);
+            Assert.False(enemy.IsPaused);
+            Assert.Equal("CCStun", enemy.CurrentAction.name);
+            Scene.Run(0.2f);
+            Assert.Equal("Idle", enemy.CurrentAction.name);
+
             // Fear pauses the receiver under its scare effect, which is returned when the fear ends.
             ActorScript.SendAbnormal(hero, enemy, Abnormal.FEAR, null);
             Assert.True(enemy.IsPaused);

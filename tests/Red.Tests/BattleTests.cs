@@ -22,6 +22,9 @@ namespace Red.Tests
             ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
             Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
             Assert.Equal(4.8f, soldier.MoveSpeed, 3);
+            // 응원's AtkInterval stat adds its 100 ms to the interval.
+            ActorScript.Buff(soldier, soldier, "응원", null);
+            Assert.Equal(1f / 1.2f + 0.1f, soldier.AtkInterval, 3);
             Scene.Run(5.1f);
             Assert.Empty(soldier.BuffManager.Buffs);
             Assert.Equal(1f, soldier.AtkInterval, 3);
@@ -33,11 +36,15 @@ namespace Red.Tests
         {
             Scene.New();
             RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
+            // 투신 gives a general resistance of 300 to every state; 천봉원수 its own 300 to STUN.
+            ActorScript.Buff(soldier, soldier, "투신", null);
             ActorScript.Buff(soldier, soldier, "천봉원수", null);
             Assert.Equal(2000, soldier.Status.MaxHP);
-            Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
+            Assert.Equal(600, soldier.GetResist(Abnormal.STUN));
             soldier.RemoveBuff("천봉원수");
             Assert.Equal(1500, soldier.Status.MaxHP);
+            Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
+            soldier.RemoveBuff("투신");
             Assert.Equal(0, soldier.GetResist(Abnormal.STUN));
         }
 
@@ -282,6 +289,23 @@ namespace Red.Tests
             Assert.True(seen[1].HasResultAttribute(ResultAttribute.Cri));
             Assert.True(seen[1].HasAtkAttribute(AtkAttribute.Critical));
             Assert.Equal(BattleMsg.RageByHit, enemy.Status.Rage);
+        }
+
+        // Hits taken are cut by hitreduct (Zhangfei's 단단한피부), and by RES_MAGIC or RES_PHYSICS (Adventage) for their kind.
+        [Fact]
+        public void HitsTakenAreCutByHitReductAndByTheResistanceOfTheirKind()
+        {
+            Scene.New();
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter zhangfei = Scene.Calm("Zhangfei", "Player", 2f);
+            RedCharacter player = Scene.Calm("Soldier", "Player", 4f);
+            ActorScript.Hit(enemy, zhangfei, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(3110, zhangfei.Status.HP);
+            ActorScript.Buff(player, player, "Adventage", null);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct | AtkAttribute.MAGIC);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct | AtkAttribute.PHYSICS);
+            Assert.Equal(1500 - 100 - 90 - 90, player.Status.HP);
         }
 
         [Fact]

@@ -89,6 +89,21 @@ namespace Red.Tests
             Assert.True(friend.Status.HP > friend.Status.MaxHP / 2);
         }
 
+        // A skill whose target dies during the cast, with no other enemy in range, fires at no one (its search finds none).
+        [Fact]
+        public void ASkillWhoseTargetDiedAndNoOtherIsInRangeFiresAtNoOne()
+        {
+            Scene.New();
+            RedCharacter archer = Scene.Still("Archer", "Enemy");
+            RedCharacter hero = Scene.Still("Soldier", "Player", 0f, 5f);
+            archer.Target = hero;
+            archer.Skills.Single().Use(true);
+            Assert.Equal("Casting", archer.CurrentAction.name);
+            ActorScript.Hit(hero, hero, ValueType.VALUE, 100000, AtkAttribute.Direct);
+            Scene.Run(2f);
+            Assert.Equal("Idle", archer.CurrentAction.name);
+        }
+
         // A condition that says "cannot" (STriggerHeal's FAIL: nobody below 90%) casts nothing.
         [Fact]
         public void ASkillWhoseConditionSaysCannotIsNotCast()

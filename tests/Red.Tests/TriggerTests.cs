@@ -72,6 +72,13 @@ namespace Red.Tests
             Assert.Equal(80, friend.Status.Total(Status.Stat.Atk));
             Assert.Equal(80, liubei.Status.Total(Status.Stat.Atk));
             Assert.Null(GameObject.Find("LiubeiPT3"));
+
+            // 참모's aura (LumengPT3) speeds up the attacks of friends inside it, and takes it back as it ends.
+            Trigger aura = ActorScript.CreateTrigger("LumengPT3", null, liubei, liubei, Vector3.up);
+            Scene.Run(0.1f);
+            Assert.Equal(1f / 1.1f, friend.AtkInterval, 3);
+            aura.Restore();
+            Assert.Equal(1f, friend.AtkInterval, 3);
         }
 
         [Fact]

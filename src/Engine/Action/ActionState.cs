@@ -75,32 +75,32 @@ namespace SharedEngine.Game
 
         /// <summary>
         /// Sets the character's action; false where it may not change: a dead character (except into
-        /// its death state), a paused one (except "Finish"/"Cancel"), or a busy state that a weaker one
-        /// may not break. "Finish" and "Cancel" end the current state back to "Idle"; the state the
-        /// character is already in is kept as it is.
+        /// its death state), a paused one (except "Finish"/"Cancel" and crowd-control states, which hold
+        /// once the pause ends), or a busy state that a weaker one may not break. "Finish" and "Cancel"
+        /// end the current state back to "Idle"; the state the character is already in is kept as it is.
         /// </summary>
         internal static bool Set(RedCharacter actor, string name)
         {
             ActionState current = actor.CurrentAction;
             bool end = "Finish" == name || "Cancel" == name;
+            if (end)
+                name = "Idle";
+            string role = actor.Data.Role;
+            string scriptName = CharacterTable.StateScript(role, "Action", name);
+            int rank;
+            s_ranks.TryGetValue(scriptName, out rank);
             if (ActorScript.IsDead(actor))
             {
                 if ("Dead" != name || (null != current && "Dead" == current.name))
                     return false;
             }
-            else if (actor.IsPaused && !end)
+            else if (actor.IsPaused && !end && CCRank != rank)
                 return false;
-            if (end)
-                name = "Idle";
             if (null != current && current.name == name)
                 return true;
 
-            string role = actor.Data.Role;
-            string scriptName = CharacterTable.StateScript(role, "Action", name);
             if (null != current && !end && !current.m_inScript && 0 != current.Rank)
             {
-                int rank;
-                s_ranks.TryGetValue(scriptName, out rank);
                 if (rank <= current.Rank && !(CCRank == rank && CCRank == current.Rank))
                     return false;
             }

@@ -51,7 +51,6 @@ public class Abnormal
     public static readonly Abnormal TEMPTATION = new Abnormal(48, "TEMPTATION");
     public static readonly Abnormal TOXIC = new Abnormal(49, "TOXIC");
     public static readonly Abnormal Turn = new Abnormal(50, "Turn");
-    public static readonly Abnormal Venom = new Abnormal(51, "Venom");
     public static readonly Abnormal Weak = new Abnormal(52, "Weak");
     public static readonly Abnormal blind = new Abnormal(54, "blind");
     public static readonly Abnormal cc = new Abnormal(55, "cc");
@@ -63,7 +62,6 @@ public class Abnormal
     public static readonly Abnormal taunt = new Abnormal(61, "taunt");
     public static readonly Abnormal wound = new Abnormal(62, "wound");
     public static readonly Abnormal 기절 = new Abnormal(63, "기절");
-    public static readonly Abnormal 독 = new Abnormal(64, "독");
     public static readonly Abnormal 둔화 = new Abnormal(65, "둔화");
     public static readonly Abnormal 방깍 = new Abnormal(66, "방깍");
     public static readonly Abnormal 방어력감소 = new Abnormal(67, "방어력감소");
@@ -80,8 +78,6 @@ public class Abnormal
     public static readonly Abnormal 출혈 = new Abnormal(78, "출혈");
     public static readonly Abnormal 침묵 = new Abnormal(79, "침묵");
     public static readonly Abnormal 파쇄 = new Abnormal(80, "파쇄");
-    public static readonly Abnormal 혼돈 = new Abnormal(81, "혼돈");
-    public static readonly Abnormal 화상 = new Abnormal(82, "화상");
     public static readonly Abnormal BLEEDING = BLOOD;
     public static readonly Abnormal NORMAL = NONE;
     public static readonly Abnormal Poison = TOXIC;
@@ -119,6 +115,10 @@ public class Abnormal
     public static readonly Abnormal slow = SLOW;
     public static readonly Abnormal stone = STONE;
     public static readonly Abnormal stun = STUN;
+    public static readonly Abnormal Venom = TOXIC;
+    public static readonly Abnormal 독 = TOXIC;
+    public static readonly Abnormal 혼돈 = Chaos;
+    public static readonly Abnormal 화상 = BURN;
 
     /// <summary>The states whose own buff script plays them, with the param that holds their time.</summary>
     private static readonly (Abnormal state, Param time, string buff)[] s_scripts =

@@ -11,7 +11,8 @@ using UnityEngine;
 /// IgnoreDodge, Direct, Ignore or CONST_DMG), can be critical (sender's Critical per mille: times
 /// (1500 + CriticalDamage) / 1000, with AtkAttribute.Critical and ResultAttribute.Cri), is cut by the
 /// receiver's defence less the sender's Penetration (per mille) as value * 100 / (100 + defence), not
-/// with Direct, Ignore, pure or CONST_DMG, and raised by the sender's DamageRatio (per mille). A heal is
+/// with Direct, Ignore, pure or CONST_DMG, raised by the sender's DamageRatio (per mille), and cut by the
+/// receiver's hitreduct, and RES_MAGIC or RES_PHYSICS for a magic or physical hit (per mille). A heal is
 /// raised by the receiver's HealRate (per mille).
 /// </summary>
 public partial class ActorScript
@@ -90,7 +91,7 @@ public partial class ActorScript
     /// <summary>True for no character, a destroyed one, or one whose HP reached 0.</summary>
     public static bool IsDead(RedCharacter actor)
     {
-        return !actor || actor.IsDead();
+        return !actor || actor.HasDied;
     }
 
     /// <summary>Adds (or removes) an observer of the battle messages actor receives; lower orders see them first.</summary>
@@ -182,7 +183,12 @@ public partial class ActorScript
             float defence = Mathf.Max(0f, to.Total(Status.Stat.Def) * (1000 - from.Total(Status.Stat.Penetration)) / 1000f);
             amount = amount * 100f / (100f + defence);
         }
-        msg.Value = Mathf.RoundToInt(amount * (1000 + from.Total(Status.Stat.DamageRatio)) / 1000f);
+        int cut = to.Total(Status.Stat.HitReduct);
+        if (0 != (attribute & (AtkAttribute.MAGIC | AtkAttribute.MAGIC_ATK)))
+            cut += to.Total(Status.Stat.ResMagic);
+        if (0 != (attribute & (AtkAttribute.PHYSICS | AtkAttribute.PHYSIC_ATK)))
+            cut += to.Total(Status.Stat.ResPhysics);
+        msg.Value = Mathf.RoundToInt(amount * (1000 + from.Total(Status.Stat.DamageRatio)) / 1000f * Mathf.Max(0, 1000 - cut) / 1000f);
         BattleMsg.Send(msg);
     }
 

@@ -13,7 +13,6 @@ public enum Param
 	AttRange = 8,
 	B = 9,
 	C = 10,
-	DataValue = 11,
 	DefAdd = 12,
 	E = 13,
 	ExkidNs = 14,
@@ -22,7 +21,6 @@ public enum Param
 	H = 17,
 	HealTeamCap = 18,
 	HealUpRatio = 19,
-	HitRatio = 20,
 	HitReductAdd = 21,
 	HitType = 22,
 	HpAmr = 23,
@@ -141,6 +139,8 @@ public enum Param
 	g = G,
 	i = I,
 	value = Value,
+	DataValue = HitType,
+	HitRatio = H,
 }
 
 public enum ValueType

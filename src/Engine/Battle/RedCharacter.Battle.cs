@@ -32,7 +32,7 @@ public partial class RedCharacter
     /// <summary>The texture name set on the character (null: its own).</summary>
     public string Texture { get; private set; }
 
-    /// <summary>Seconds between two normal attacks: the row's AtkInterval over the AtkSpd stat (per mille); ApplyAtkSpd refreshes it.</summary>
+    /// <summary>Seconds between two normal attacks: the row's AtkInterval over the AtkSpd stat (per mille), plus the AtkInterval stat (ms); ApplyAtkSpd refreshes it.</summary>
     public float AtkInterval { get; private set; }
 
     /// <summary>Units a second: the row's MoveSpd times the MoveSpd stat (per mille); ApplyMoveSpd refreshes it and sets MoveController.Speed.</summary>
@@ -63,9 +63,9 @@ public partial class RedCharacter
         BuffManager.Update(Time.deltaTime);
     }
 
-    public bool IsDead()
+    internal bool HasDied
     {
-        return m_dead;
+        get { return m_dead; }
     }
 
     /// <summary>HP reached 0: the dead callbacks run, then the action and AI parts are told, once.</summary>
@@ -98,7 +98,11 @@ public partial class RedCharacter
     public void AddResistAbnormal(Abnormal abnormal, int value)
     {
         foreach (Abnormal state in abnormal.States)
-            m_resists[state] = GetResist(state) + value;
+        {
+            int own;
+            m_resists.TryGetValue(state, out own);
+            m_resists[state] = own + value;
+        }
     }
 
     /// <summary>The resistance (per mille of chance) against one state: its own and the general Resist stat.</summary>
@@ -131,7 +135,7 @@ public partial class RedCharacter
 
     public void ApplyAtkSpd()
     {
-        AtkInterval = Data.Float("AtkInterval") * 1000f / Mathf.Max(1, Status.Total(Status.Stat.AtkSpd));
+        AtkInterval = Data.Float("AtkInterval") * 1000f / Mathf.Max(1, Status.Total(Status.Stat.AtkSpd)) + Status.Total(Status.Stat.AtkInterval) / 1000f;
     }
 
     public void ApplyMoveSpd()
@@ -197,5 +201,14 @@ public partial class RedCharacter
     public void ResetTexture()
     {
         Texture = null;
+    }
+}
+
+/// <summary>IsDead on a character as the scripts call it: true for no character too, as ActorScript.IsDead.</summary>
+public static class RedCharacterDead
+{
+    public static bool IsDead(this RedCharacter actor)
+    {
+        return ActorScript.IsDead(actor);
     }
 }

@@ -31,6 +31,13 @@ public class Status
         public const string DamageRatio = "DamageRatio";
         public const string HealRate = "HealRate";
         public const string Resist = "Resist";
+        /// <summary>Per mille cut of every hit taken.</summary>
+        public const string HitReduct = "hitreduct";
+        /// <summary>Per mille cut of the magic (MAGIC, MAGIC_ATK) or physical (PHYSICS, PHYSIC_ATK) hits taken.</summary>
+        public const string ResMagic = "RES_MAGIC";
+        public const string ResPhysics = "RES_PHYSICS";
+        /// <summary>Milliseconds added to the attack interval.</summary>
+        public const string AtkInterval = "AtkInterval";
     }
 
     public const int MaxRage = 1000;

@@ -236,6 +236,12 @@ namespace Red.Tests
             ActorScript.CreateMoveEventToTarget(dasher, target, 0f, 3f, 0.2f);
             Scene.Run(0.3f);
             Assert.Equal(new Vector3(13f, 0f, 0f), dasher.transform.position);
+
+            // A move to a target follows it: it ends by where the target stands when the move ends.
+            ActorScript.CreateMoveEvent(target, Vector3.forward, 4f, 0.2f);
+            ActorScript.CreateMoveEventToTarget(dasher, target, 0f, 0f, 0.4f);
+            Scene.Run(0.5f);
+            Assert.Equal(new Vector3(10f, 0f, 4f), dasher.transform.position);
         }
 
         [Fact]

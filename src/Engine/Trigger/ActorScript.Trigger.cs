@@ -48,19 +48,22 @@ public partial class ActorScript
     }
 
     /// <summary>
-    /// After time, moves actor over lifeTime to a point offset away from where target then stands: on
-    /// actor's side of it with flag, past it without (offset 0: onto it).
+    /// After time, moves actor over lifeTime to a point offset away from target: on actor's side of it
+    /// with flag, past it without (offset 0: onto it). The move follows the target, so it ends by
+    /// where the target stands then; the side is the one seen when the move starts.
     /// </summary>
     public static void CreateMoveEventToTarget(RedCharacter actor, RedCharacter target, float time, float offset = 0f, float lifeTime = 0f, bool flag = false)
     {
+        Vector3? dir = null;
         MoveEvents.Add(actor.transform, () =>
         {
             if (!target)
                 return Vector3.zero;
             Vector3 to = Flat(target.transform.position - actor.transform.position);
-            Vector3 dir = to.sqrMagnitude > 0f ? to.normalized : actor.transform.forward;
-            return to + dir * (flag ? -offset : offset);
-        }, lifeTime, time);
+            if (null == dir)
+                dir = to.sqrMagnitude > 0f ? to.normalized : Flat(actor.transform.forward).normalized;
+            return to + dir.Value * (flag ? -offset : offset);
+        }, lifeTime, time, true);
     }
 
     public static void Warp(RedCharacter actor, Vector3 position)

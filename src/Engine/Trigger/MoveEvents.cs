@@ -6,7 +6,8 @@ namespace SharedEngine.Game
 {
     /// <summary>
     /// The running pushes and pulls (CreateMoveEvent*): each moves a transform by an offset, evenly
-    /// over its time once its delay has passed. The offset of a move is worked out when it starts.
+    /// over its time once its delay has passed. The offset of a move is worked out when it starts;
+    /// a following move works it out again each frame, so it ends where its goal then is.
     /// </summary>
     public class MoveEvents : MonoBehaviour
     {
@@ -14,6 +15,7 @@ namespace SharedEngine.Game
         {
             public Transform Mover;
             public Func<Vector3> Start;
+            public bool Follow;
             public Vector3 Offset;
             public float Delay;
             public float Duration;
@@ -23,9 +25,9 @@ namespace SharedEngine.Game
 
         private readonly List<Move> m_moves = new List<Move>();
 
-        public static void Add(Transform mover, Func<Vector3> start, float duration, float delay)
+        public static void Add(Transform mover, Func<Vector3> start, float duration, float delay, bool follow = false)
         {
-            Shared.SingleTon<MoveEvents>.Instance.m_moves.Add(new Move { Mover = mover, Start = start, Duration = duration, Delay = delay });
+            Shared.SingleTon<MoveEvents>.Instance.m_moves.Add(new Move { Mover = mover, Start = start, Duration = duration, Delay = delay, Follow = follow });
         }
 
         private void Update()
@@ -38,13 +40,15 @@ namespace SharedEngine.Game
                 if (null != move.Start)
                 {
                     move.Offset = move.Start();
-                    move.Start = null;
+                    if (!move.Follow)
+                        move.Start = null;
                 }
                 float done = move.Duration > 0f ? (move.Elapsed - move.Delay) / move.Duration : 1f;
                 if (done >= 1f - 1E-4f)
                     done = 1f;
+                // A following move's offset is what is left to go: it covers this frame's share of the rest.
                 if (move.Mover)
-                    move.Mover.position += move.Offset * (done - move.Done);
+                    move.Mover.position += move.Offset * (move.Follow ? (done - move.Done) / (1f - move.Done) : done - move.Done);
                 move.Done = done;
                 if (done >= 1f || !move.Mover)
                     m_moves.Remove(move);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using SharedEngine;
 using SharedEngine.Game;
+using SharedEngine.Input;
 using UnityEngine;
 
 /// <summary>
@@ -10,7 +11,10 @@ using UnityEngine;
 /// the factories), makes a party of heroes (a leader, the others follow it) and a group
 /// of enemies from the character table, marks the battle area (and the world boss's meteor spots), then
 /// runs frames through the frame driver until one side has fallen or the time limit passes, printing
-/// what a player would see.
+/// what a player would see. It also does the game's part before the battle: the heroes come from the
+/// lobby in their lobby poses, the leader's profile pose plays, and the party gathers in Prepare while
+/// the player walks the leader with the stick; when the prepare time is over the player taps a spot
+/// ahead of the leader (its MoveToPos AI walks there) and the others take their battle AI.
 ///   dotnet run --project example -- [hero ...] [vs enemy ...]
 /// e.g. `-- Guanyu Zhangfei vs Soldier Archer`, or `-- vs WorldBoss` (the default party meets the boss).
 /// </summary>
@@ -20,6 +24,10 @@ public static class Program
     private const float FrameTime = 0.05f;
     private const float ReportEvery = 5f;
     private const int MeteoCnt = 15;
+    private const float StickFrom = 0.5f;
+    private const float StickTo = 1.5f;
+    private const float PrepareTime = 2f;
+    private const float TapDistance = 3f;
 
     private static readonly string[] s_defaultHeroes = { "Guanyu", "Zhangfei", "Huangzhong", "Liubei" };
     private static readonly string[] s_defaultEnemies = { "Soldier", "Soldier", "Soldier", "Archer", "Archer" };
@@ -91,14 +99,35 @@ public static class Program
                     boss.transform.position + new Vector3(MathF.Cos(angle), 0f, MathF.Sin(angle)) * (3f + i % 3 * 2f);
             }
 
+        foreach (RedCharacter hero in party)
+        {
+            ActorScript.SetAI(hero, "Prepare");
+            ActorScript.SetAction(hero, "LobbyAnim");
+        }
+        ActorScript.SetAction(party[0], "Profile");
+
         Console.WriteLine("{0} (leader {1}) vs {2}", string.Join(", ", party), party[0], string.Join(", ", group));
         List<RedCharacter> all = party.Concat(group).ToList();
         Dictionary<RedCharacter, Seen> seen = all.ToDictionary(c => c, c => Look(c));
         Report(all);
 
         float nextReport = ReportEvery;
+        bool preparing = true;
         while (Time.time < TimeLimit && party.Any(c => !c.IsDead()) && group.Any(c => !c.IsDead()))
         {
+            bool stick = Time.time >= StickFrom - 1E-4f && Time.time < StickTo - 1E-4f;
+            VirtualInput.SetStick(party[0], stick ? Vector3.forward : Vector3.zero);
+            if (preparing && Time.time >= PrepareTime - 1E-4f)
+            {
+                preparing = false;
+                foreach (RedCharacter hero in party.Where(c => !c.IsDead()))
+                    ActorScript.SetAI(hero, "Idle");
+                if (ActorScript.SetAction(party[0], "MoveToPos"))
+                {
+                    ActorScript.MoveTo(party[0], party[0].transform.position + party[0].transform.forward * TapDistance);
+                    ActorScript.SetAI(party[0], "MoveToPos");
+                }
+            }
             FrameDriver.Step(FrameTime);
             foreach (RedCharacter c in all)
                 seen[c] = Happened(c, seen[c]);

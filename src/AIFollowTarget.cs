@@ -38,7 +38,6 @@ public class AIFollowTarget : ActorScript, IAIScript
                 yield break;
             }
 
-            // If neither the attack nor the move action starts, the loop runs again with no yield.
             if (ActorScript.IsTargetInRange(Actor, Actor.AtkRange))
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
@@ -52,6 +51,7 @@ public class AIFollowTarget : ActorScript, IAIScript
                 ActorScript.MoveTo(Actor, Actor.Target);
                 yield return Suspender.Do(0.1f);
             }
+            yield return Suspender.Do();
         }
     }
 

@@ -152,7 +152,8 @@ namespace Red.Tests
             Assert.Equal("Idle", soldier.AI.name);
         }
         // A party hero stunned while casting takes up the fight again when the stun ends (its AI is
-        // resumed by the cancelled cast, not left waiting for a skill that never comes).
+        // resumed by the cancelled cast, not left waiting for a skill that never comes); the soldier's
+        // two pulls break its first swing.
         [Fact]
         public void HeroStunnedWhileCastingFightsOnAfterTheStun()
         {
@@ -168,7 +169,7 @@ namespace Red.Tests
             for (int i = 0; i < 100 && "CCStun" == hero.CurrentAction.ScriptName; ++i)
                 Scene.Run(0.05f);
             int hp = enemy.Status.HP;
-            Scene.Run(3f);
+            Scene.Run(4f);
             Assert.True(enemy.Status.HP < hp);
         }
     }

@@ -122,6 +122,25 @@ namespace Red.Tests
             Assert.True(ActorScript.SetAction(hero, "Attack"));
         }
 
+        // J21: a landed knock-down plays CCDown, whose Finish leads to Up and Up's to Idle; the state is
+        // cleared when the reaction ends.
+        [Fact]
+        public void J21_KnockDownPlaysDownThenUpThenIdleAndIsCleared()
+        {
+            Scene.New();
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            RedCharacter enemy = Scene.Still("Soldier", "Enemy", 0f, 2f);
+
+            ActorScript.SendAbnormal(hero, enemy, Abnormal.knockDown, null);
+            Assert.Equal("CCDown", enemy.CurrentAction.name);
+            Assert.True(enemy.HasAbnormal(Abnormal.knockDown));
+            Scene.Run(0.5f);
+            Assert.Equal("Up", enemy.CurrentAction.name);
+            Assert.False(enemy.HasAbnormal(Abnormal.knockDown));
+            Scene.Run(0.5f);
+            Assert.Equal("Idle", enemy.CurrentAction.name);
+        }
+
         // J22 and the dead rule: death takes the role's Dead state (DeadBack slides the soldier back), and
         // after that no state change is taken, Finish included.
         [Fact]

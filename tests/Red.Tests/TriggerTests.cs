@@ -86,6 +86,7 @@ namespace Red.Tests
             Scene.Run(0.05f);
             int hp = inside.Status.HP;
             Assert.True(hp < 1500);
+            Assert.Equal("CCBack", inside.CurrentAction.name);
             Scene.Run(0.5f);
             Assert.Equal(hp, inside.Status.HP);
             Assert.Equal(6f, inside.transform.position.z, 2);

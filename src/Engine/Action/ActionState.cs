@@ -30,7 +30,7 @@ namespace SharedEngine.Game
         /// </summary>
         private static readonly Dictionary<string, int> s_ranks = new Dictionary<string, int>
         {
-            { "Casting", 1 }, { "DoSkill", 1 }, { "Dash", 1 }, { "BackDash", 1 }, { "Up", 1 },
+            { "Casting", 1 }, { "DoSkill", 1 }, { "Dash", 1 }, { "BackDash", 1 }, { "Up", 1 }, { "MoveByStick", 1 },
             { "CCStun", 2 }, { "CCAirborn", 2 }, { "CCBack", 2 }, { "CCDown", 2 }, { "CCPull", 2 }, { "CCSpringback", 2 },
             { "Dead", 3 }, { "DeadBack", 3 }, { "DeadRaidBoss", 3 },
         };
@@ -76,8 +76,9 @@ namespace SharedEngine.Game
         /// <summary>
         /// Sets the character's action; false where it may not change: a dead character (except into
         /// its death state), a paused one (except "Finish"/"Cancel"), or a busy state that a weaker one
-        /// may not break. "Finish" and "Cancel" end the current state back to "Idle"; the state the
-        /// character is already in is kept as it is.
+        /// may not break. "Cancel" ends the current state back to "Idle", "Finish" to the state the role
+        /// gives next (Idle when none); the state the character is already in is kept as it is. A
+        /// crowd-control reaction that ends clears the state it played.
         /// </summary>
         internal static bool Set(RedCharacter actor, string name)
         {
@@ -91,7 +92,7 @@ namespace SharedEngine.Game
             else if (actor.IsPaused && !end)
                 return false;
             if (end)
-                name = "Idle";
+                name = "Finish" == name && null != current ? CharacterTable.NextState(actor.Data.Role, current.name) : "Idle";
             if (null != current && current.name == name)
                 return true;
 
@@ -112,6 +113,9 @@ namespace SharedEngine.Game
             if (null != current)
             {
                 current.Script.OnEnd();
+                Abnormal reacted = Abnormal.OfReaction(current.name);
+                if (null != reacted)
+                    actor.RemoveAbnormal(reacted);
                 actor.NotifyActionEnded(current.ScriptName);
             }
             if (actor.CurrentAction != next)

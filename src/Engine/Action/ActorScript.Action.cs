@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Shared;
 using SharedEngine;
 using SharedEngine.Game;
+using SharedEngine.Input;
 using UnityEngine;
 
 /// <summary>The action, animation, movement, skill and effect helpers.</summary>
@@ -52,10 +53,10 @@ public partial class ActorScript
         actor.CurrentAction.SetClipLength(length);
     }
 
-    /// <summary>True while the character has somewhere to move to.</summary>
+    /// <summary>True while the character has somewhere to move to, or the stick is held for it.</summary>
     public static bool IsExistMoveCommand(RedCharacter actor)
     {
-        return actor.MoveController.IsMoving;
+        return actor.MoveController.IsMoving || VirtualInput.IsStickHeld(actor);
     }
 
     /// <summary>True while a MoveTo has not arrived (nor been stopped).</summary>

@@ -131,10 +131,39 @@ namespace SharedEngine.Input
             return signal;
         }
 
-        /// <summary>Holds the scene's signals, so a new scene starts with none held.</summary>
+        /// <summary>
+        /// Holds the stick the way given (Vector3.zero lets it go) for the character it moves, the leader:
+        /// while it is held, the leader's move is its MoveByStick state, walking that way at its speed.
+        /// </summary>
+        public static void SetStick(RedCharacter leader, Vector3 direction)
+        {
+            Device device = Shared.SingleTon<Device>.Instance;
+            device.Leader = leader;
+            device.Stick = direction;
+        }
+
+        /// <summary>True while the stick is held for that character.</summary>
+        public static bool IsStickHeld(RedCharacter actor)
+        {
+            Device device = Shared.SingleTon<Device>.Instance;
+            return actor == device.Leader && Vector3.zero != device.Stick;
+        }
+
+        /// <summary>Holds the scene's signals and stick, so a new scene starts with none held.</summary>
         public class Device : MonoBehaviour
         {
             internal readonly Dictionary<SignalCode, VirtualSignal> Signals = new Dictionary<SignalCode, VirtualSignal>();
+            internal RedCharacter Leader;
+            internal Vector3 Stick;
+
+            private void Update()
+            {
+                if (Leader && Vector3.zero != Stick && ActorScript.SetAction(Leader, "MoveByStick"))
+                {
+                    Leader.transform.forward = Stick;
+                    Leader.transform.position += Stick.normalized * ActorScript.GetMoveSpd(Leader) * Time.deltaTime;
+                }
+            }
         }
     }
 }

@@ -82,6 +82,8 @@ public class Abnormal
     public static readonly Abnormal 파쇄 = new Abnormal(80, "파쇄");
     public static readonly Abnormal 혼돈 = new Abnormal(81, "혼돈");
     public static readonly Abnormal 화상 = new Abnormal(82, "화상");
+    public static readonly Abnormal PULL = new Abnormal(83, "PULL");
+    public static readonly Abnormal SPRINGBACK = new Abnormal(84, "SPRINGBACK");
     public static readonly Abnormal BLEEDING = BLOOD;
     public static readonly Abnormal NORMAL = NONE;
     public static readonly Abnormal Poison = TOXIC;
@@ -129,6 +131,12 @@ public class Abnormal
         (SHOCK, Param.shockTime, "Shock"), (SILENCE, Param.silenceTime, "Silence"), (SLOW, Param.slowTime, "Slow"),
         (STONE, Param.stoneTime, "Stone"), (STUN, Param.stunTime, "Stun"), (TEMPTATION, Param.temptationTime, "Temptation"),
         (TOXIC, Param.toxicTime, "Poison"),
+    };
+
+    /// <summary>The crowd-control states whose reaction is an action state, cleared when that state ends.</summary>
+    private static readonly (Abnormal state, string action)[] s_reactions =
+    {
+        (knockDown, "CCDown"), (AIRBORNE, "CCAirborn"), (KNOCKBACK, "CCBack"), (PULL, "CCPull"), (SPRINGBACK, "CCSpringback"),
     };
 
     private readonly ulong m_low;
@@ -197,6 +205,27 @@ public class Abnormal
                     return entry.buff;
             return null;
         }
+    }
+
+    /// <summary>The action state that plays this single state's reaction, or null.</summary>
+    public string Reaction
+    {
+        get
+        {
+            foreach (var entry in s_reactions)
+                if (entry.state == this)
+                    return entry.action;
+            return null;
+        }
+    }
+
+    /// <summary>The state whose reaction that action state plays, or null.</summary>
+    public static Abnormal OfReaction(string action)
+    {
+        foreach (var entry in s_reactions)
+            if (entry.action == action)
+                return entry.state;
+        return null;
     }
 
     /// <summary>True when any state of other is in this set.</summary>

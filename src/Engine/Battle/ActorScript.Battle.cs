@@ -107,7 +107,8 @@ public partial class ActorScript
 
     /// <summary>
     /// Each state of abnormal is resisted by a roll under the receiver's resistance (per mille); a state
-    /// that lands joins the receiver's set and starts the buff that plays it, with the sender's param.
+    /// that lands joins the receiver's set and starts the buff that plays it, with the sender's param, or
+    /// its crowd-control reaction (the state is kept only while that reaction plays).
     /// </summary>
     public static void SendAbnormal(RedCharacter sender, RedCharacter receiver, Abnormal abnormal, RedParam param)
     {
@@ -120,6 +121,8 @@ public partial class ActorScript
             receiver.AddAbnormal(state);
             if (null != state.BuffName)
                 Buff(sender, receiver, state.BuffName, param);
+            if (null != state.Reaction && !SetAction(receiver, state.Reaction))
+                receiver.RemoveAbnormal(state);
         }
     }
 

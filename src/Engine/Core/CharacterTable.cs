@@ -4,7 +4,8 @@ namespace SharedEngine.Game
 {
     /// <summary>
     /// The character table (Data/characters.tsv: one row a character) and the role table
-    /// (Data/roles.tsv: which script class plays each action or AI state name of a role).
+    /// (Data/roles.tsv: which script class plays each action or AI state name of a role, and the state
+    /// "Finish" leads to from it).
     /// </summary>
     public static class CharacterTable
     {
@@ -41,7 +42,7 @@ namespace SharedEngine.Game
         }
 
         private static Dictionary<string, Row> s_rows;
-        private static Dictionary<string, string> s_states;
+        private static Dictionary<string, Dictionary<string, string>> s_states;
 
         public static IEnumerable<Row> Rows
         {
@@ -65,8 +66,16 @@ namespace SharedEngine.Game
         public static string StateScript(string role, string kind, string state)
         {
             Load();
-            string script;
-            return s_states.TryGetValue(role + "/" + kind + "/" + state, out script) ? script : state;
+            Dictionary<string, string> row;
+            return s_states.TryGetValue(role + "/" + kind + "/" + state, out row) ? TableFile.Text(row, "Script") : state;
+        }
+
+        /// <summary>The action state "Finish" leads to from that state of a role: its row's Next, or "Idle".</summary>
+        public static string NextState(string role, string state)
+        {
+            Load();
+            Dictionary<string, string> row;
+            return s_states.TryGetValue(role + "/Action/" + state, out row) && "" != TableFile.Text(row, "Next") ? TableFile.Text(row, "Next") : "Idle";
         }
 
         private static void Load()
@@ -79,10 +88,9 @@ namespace SharedEngine.Game
                 Row row = new Row(cells);
                 s_rows[row.Name] = row;
             }
-            s_states = new Dictionary<string, string>();
+            s_states = new Dictionary<string, Dictionary<string, string>>();
             foreach (Dictionary<string, string> cells in TableFile.Load("roles.tsv"))
-                s_states[TableFile.Text(cells, "Role") + "/" + TableFile.Text(cells, "Kind") + "/" + TableFile.Text(cells, "State")] =
-                    TableFile.Text(cells, "Script");
+                s_states[TableFile.Text(cells, "Role") + "/" + TableFile.Text(cells, "Kind") + "/" + TableFile.Text(cells, "State")] = cells;
         }
     }
 }

@@ -28,7 +28,8 @@ public partial class ActorScript
 
     /// <summary>
     /// Pushes actor by distance over lifeTime after delay; direction is in the frame whose forward
-    /// points from the trigger to the actor (the trigger's facing when they stand on one spot).
+    /// points from the trigger to the actor (the trigger's facing when they stand on one spot). A pushed
+    /// character is knocked back (KNOCKBACK, unless it resists).
     /// </summary>
     public static void CreateMoveEvent(RedCharacter actor, Trigger trigger, Vector3 direction, float distance, float lifeTime, float delay = 0f)
     {
@@ -173,5 +174,6 @@ public partial class ActorScript
         Vector3 away = Flat(actor.transform.position - trigger.transform.position);
         Vector3 offset = InFrame(away.sqrMagnitude > 0f ? away : trigger.transform.forward, direction) * distance;
         MoveEvents.Add(actor.transform, () => offset, lifeTime, delay);
+        SendAbnormal(null, actor.GetComponent<RedCharacter>(), Abnormal.KNOCKBACK, null);
     }
 }

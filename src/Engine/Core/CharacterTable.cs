@@ -65,17 +65,23 @@ namespace SharedEngine.Game
         /// </summary>
         public static string StateScript(string role, string kind, string state)
         {
-            Load();
-            Dictionary<string, string> row;
-            return s_states.TryGetValue(role + "/" + kind + "/" + state, out row) ? TableFile.Text(row, "Script") : state;
+            string script = Cell(role, kind, state, "Script");
+            return "" == script ? state : script;
         }
 
         /// <summary>The action state "Finish" leads to from that state of a role: its row's Next, or "Idle".</summary>
         public static string NextState(string role, string state)
         {
+            string next = Cell(role, "Action", state, "Next");
+            return "" == next ? "Idle" : next;
+        }
+
+        /// <summary>A cell of the role row of that state, or "" when the role does not map it.</summary>
+        private static string Cell(string role, string kind, string state, string column)
+        {
             Load();
             Dictionary<string, string> row;
-            return s_states.TryGetValue(role + "/Action/" + state, out row) && "" != TableFile.Text(row, "Next") ? TableFile.Text(row, "Next") : "Idle";
+            return s_states.TryGetValue(role + "/" + kind + "/" + state, out row) ? TableFile.Text(row, column) : "";
         }
 
         private static void Load()

@@ -7,6 +7,8 @@ using SharedEngine;
 public class 연속베기 : RedSkillScript
 {
 	private RedCharacter m_target;
+	// True while the coroutine's move speed bonus stands, so End() takes it back when a cut cast left it.
+	private bool m_moveSpeedAdded;
 
 	public override Skill.Condition GetCondition()
 	{
@@ -36,15 +38,19 @@ public class 연속베기 : RedSkillScript
 
 	public override void End()
 	{
-
+		if (m_moveSpeedAdded)
+		{
+			m_moveSpeedAdded = false;
+			Sender.Status.Add(StatusType.stat, ValueType.movespeed, -RedParam[Param.MoveSpeedAdd], true);
+		}
 	}
 
 	public override IEnumerator<Suspender> Coroutine()
 	{
-		// The move speed bonus added here is removed only at the final step, so every path through
-		// the coroutine must reach that line.
+		// The move speed bonus added here is removed at the final step, or by End() when the cast is cut.
 		ActorScript.CreateTrigger("ZhangheAT3", RedParam, Sender, Sender, Vector3.up); //잠시 이속 증가 보유
 		Sender.Status.Add(StatusType.stat, ValueType.movespeed, RedParam[Param.MoveSpeedAdd], true);
+		m_moveSpeedAdded = true;
 
 		yield return Suspender.Do(0.3f);
 
@@ -80,5 +86,6 @@ public class 연속베기 : RedSkillScript
 		}
 
 		Sender.Status.Add(StatusType.stat, ValueType.movespeed, -RedParam[Param.MoveSpeedAdd], true);//이속 감소
+		m_moveSpeedAdded = false;
 	}
 }

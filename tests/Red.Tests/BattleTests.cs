@@ -22,9 +22,9 @@ namespace Red.Tests
             ActorScript.Buff(soldier, soldier, "AddStatusRatio", null);
             Assert.Equal(1f / 1.2f, soldier.AtkInterval, 3);
             Assert.Equal(4.8f, soldier.MoveSpeed, 3);
-            // 응원's AtkInterval stat adds its 100 ms to the interval.
+            // 응원's AtkInterval stat takes its 100 ms off the interval.
             ActorScript.Buff(soldier, soldier, "응원", null);
-            Assert.Equal(1f / 1.2f + 0.1f, soldier.AtkInterval, 3);
+            Assert.Equal(1f / 1.2f - 0.1f, soldier.AtkInterval, 3);
             Scene.Run(5.1f);
             Assert.Empty(soldier.BuffManager.Buffs);
             Assert.Equal(1f, soldier.AtkInterval, 3);
@@ -46,6 +46,9 @@ namespace Red.Tests
             Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
             soldier.RemoveBuff("투신");
             Assert.Equal(0, soldier.GetResist(Abnormal.STUN));
+            // 적수공권 resists 기절, the stun's own name.
+            ActorScript.Buff(soldier, soldier, "적수공권", null);
+            Assert.Equal(300, soldier.GetResist(Abnormal.STUN));
         }
 
         [Fact]

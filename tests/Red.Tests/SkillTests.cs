@@ -156,5 +156,21 @@ namespace Red.Tests
             Assert.Equal(hp, hero.Status.HP);
             Assert.DoesNotContain("fx_mt_orcswordman_doubleattack_01", FXPlayer.Instance.Played);
         }
+
+        // 연속베기 cut by Cancel in its Skill state gives back the move speed its coroutine added.
+        [Fact]
+        public void ASkillCutByCancelGivesBackItsMoveSpeedBonus()
+        {
+            Scene.New();
+            RedCharacter hero = Scene.Still("Zhanghe", "Player");
+            hero.Target = Scene.Still("Soldier", "Enemy", 0f, 2f);
+            int speed = hero.Status.GetValue(StatusType.Total, ValueType.movespeed);
+
+            hero.Skills.First(skill => "연속베기" == skill.Name).Use(true);
+            Scene.Run(0.5f);
+            Assert.True(ActorScript.SetAction(hero, "Cancel"));
+            Scene.Run(6f);
+            Assert.Equal(speed, hero.Status.GetValue(StatusType.Total, ValueType.movespeed));
+        }
     }
 }

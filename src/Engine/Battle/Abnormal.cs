@@ -61,8 +61,6 @@ public class Abnormal
     public static readonly Abnormal petrif = new Abnormal(60, "petrif");
     public static readonly Abnormal taunt = new Abnormal(61, "taunt");
     public static readonly Abnormal wound = new Abnormal(62, "wound");
-    public static readonly Abnormal 기절 = new Abnormal(63, "기절");
-    public static readonly Abnormal 둔화 = new Abnormal(65, "둔화");
     public static readonly Abnormal 방깍 = new Abnormal(66, "방깍");
     public static readonly Abnormal 방어력감소 = new Abnormal(67, "방어력감소");
     public static readonly Abnormal 보보감전 = new Abnormal(68, "보보감전");
@@ -75,8 +73,6 @@ public class Abnormal
     public static readonly Abnormal 보보혼란 = new Abnormal(75, "보보혼란");
     public static readonly Abnormal 보보화상 = new Abnormal(76, "보보화상");
     public static readonly Abnormal 실명 = new Abnormal(77, "실명");
-    public static readonly Abnormal 출혈 = new Abnormal(78, "출혈");
-    public static readonly Abnormal 침묵 = new Abnormal(79, "침묵");
     public static readonly Abnormal 파쇄 = new Abnormal(80, "파쇄");
     public static readonly Abnormal PULL = new Abnormal(83, "PULL");
     public static readonly Abnormal SPRINGBACK = new Abnormal(84, "SPRINGBACK");
@@ -121,6 +117,10 @@ public class Abnormal
     public static readonly Abnormal 독 = TOXIC;
     public static readonly Abnormal 혼돈 = Chaos;
     public static readonly Abnormal 화상 = BURN;
+    public static readonly Abnormal 기절 = STUN;
+    public static readonly Abnormal 침묵 = SILENCE;
+    public static readonly Abnormal 둔화 = SLOW;
+    public static readonly Abnormal 출혈 = BLOOD;
 
     /// <summary>The states whose own buff script plays them, with the param that holds their time.</summary>
     private static readonly (Abnormal state, Param time, string buff)[] s_scripts =

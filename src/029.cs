@@ -53,6 +53,9 @@ public class 투기 : RedBuffScript
 	public override void OnEnd()
 	{
 		ActorScript.ObserveSenderBattle(Receiver, OnBattle, false, int.MaxValue);
+		// Stacks still on when the buff ends expire with it.
+		m_time = 0f;
+		OnUpdate();
 	}
 	public override void OnReset() {}
 

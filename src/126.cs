@@ -15,7 +15,7 @@ public class 재투입 : RedBuffScript
 
 	public override void OnBegin()
 	{
-		// Value6 is per mille of the max HP read from ValueType.Dmg; 250 means 25%.
+		// Value6 is per mille of the max HP; 250 means 25%.
 		m_maxHPRatio = RedParam[Param.Value6] / 1000f;
 		ActorScript.ObserveRecvBattle(Receiver, OnBattle, true, int.MaxValue);
 	}
@@ -35,7 +35,7 @@ public class 재투입 : RedBuffScript
 		if(0 == battleMsg.Value)
 			return;
 
-		var maxHP = Receiver.Status.GetValue(StatusType.Status, ValueType.Dmg);
+		var maxHP = Receiver.Status.GetValue(StatusType.Status, ValueType.HP);
 		// The threshold is worked out again only when the max HP changes, for example 4000 at 0.25
 		// gives 1000.
 		if(m_prevMaxHP != maxHP)

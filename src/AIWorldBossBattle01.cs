@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using SharedEngine.Game;
 using UnityEngine;
 
@@ -65,11 +66,9 @@ public class AIWorldBossBattle01 : ActorScript, IAIScript
 		yield return SharedEngine.Suspender.Do( 2.3f);
 
 		PlayFX( Actor, "fx_mt_worldboss_meteo_shout");
-		// A random comparer shuffles the drop order, so meteors land in a different sequence each
-		// cycle.
-		m_meteos.Sort( delegate( GameObject x, GameObject y){
-			return 0.5f > UnityEngine.Random.value ? 1 : -1;
-		});
+		// Ordering by a random key drawn once for each anchor shuffles the drop order, so meteors
+		// land in a different sequence each cycle.
+		m_meteos = m_meteos.OrderBy( x => UnityEngine.Random.value).ToList();
 		for( int i=0; i<AIWorldBossBattle01.MeteoCnt; ++i)
 		{
 			CreateTrigger( "WBMeteo", m_meteoParam, Actor, null, m_meteos[ i].transform.position);

@@ -41,6 +41,11 @@ public class 투지증가 : RedBuffScript
     public override void OnEnd()
     {
         ActorScript.ObserveRecvBattle(Receiver, OnBattle, false);
+        // The steps still active when the buff ends are taken off with it.
+        Receiver.Status.Add(StatusType.Ratio, ValueType.AtkPower, -RedParam[Param.Param3] * m_buffCnt);
+        Receiver.Status.Add(StatusType.Base, ValueType.AtkSpd, -RedParam[Param.Param4] * m_buffCnt);
+        ActorScript.ApplyAtkSpd(Receiver);
+        m_buffCnt = 0;
     }
 
     public override void OnReset()

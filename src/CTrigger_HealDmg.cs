@@ -22,6 +22,7 @@ public class 흑과백트리거 : RedTargetTriggerScript
     /// </summary>
     public override void OnDoneMove()
     {
+        if (null == Receiver || Receiver.IsDead()) return;
         Relation relation = RelationMatrix.Instance.GetRelation(Sender.tag, Receiver.tag);
         if (relation == Relation.EQUAL)
         {

@@ -41,7 +41,8 @@ public class TTSkillHitMutal : RedTargetTriggerScript
 
     public override void OnDoneMove()
     {
-        // Unlike the other hits, there is no null or dead check on the receiver here.
+        // A missing or dead receiver is neither hit nor bounced from.
+        if (null == Receiver || Receiver.IsDead()) return;
         ActorScript.Hit(Sender, Receiver, HitType.Normal, m_dmgRatio, AtkAttribute.Physics, m_abnormal, RedParam);
 
 		// Example: a count of 3 gives three hits and two retargets; 0 or 1 gives one hit with no

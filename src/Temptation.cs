@@ -53,8 +53,10 @@ public class Temptation : RedBuffScript
 
     public override void OnEnd()
     {
-        // The saved tag is restored and then cleared, so a later temptation can save it afresh.
-        Receiver.tag = m_originTag;
+        // The saved tag, if one was saved, is restored and then cleared, so a later temptation can
+        // save it afresh.
+        if (!string.IsNullOrEmpty(m_originTag))
+            Receiver.tag = m_originTag;
         m_originTag = string.Empty;
 
         // The receiver retargets so it stops chasing allies.

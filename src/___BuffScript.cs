@@ -47,7 +47,7 @@ public class 한중왕 : RedBuffScript
 	public override void OnEnd()
 	{
 		// Must subtract the same defr added in OnBegin so the stat returns to its base value.
-		Receiver.Status.Add(StatusType.resist, ValueType.max, -RedParam[Param.defr], false);
+		Receiver.Status.Add(StatusType.resist, ValueType.max, -RedParam[Param.defr], true);
 		// 종료 시에 한번만 호출됩니다.
 		ActorScript.ObserveSenderBattle(Receiver, OnBattle, false);
 	}

@@ -52,7 +52,7 @@ public class 권선징악 : RedTriggerScript
 			
 			if(!string.IsNullOrEmpty(Trigger.EBuff))
 			{
-				ActorScript.Buff(Sender, Receiver, Trigger.EBuff, RedParam);
+				ActorScript.Buff(Sender, visitorScript, Trigger.EBuff, RedParam);
 			}
 		}
 	}

@@ -49,6 +49,10 @@ public class 회피강화 : RedBuffScript
 	{
 		// 종료 시에 한번만 호출됩니다.
 		ActorScript.ObserveRecvBattle(Receiver, OnBattle, false);
+		// A bonus still on when the buff ends is taken off with it.
+		if (m_isUsed)
+			Receiver.Status.Add(StatusType.resist, ValueType.percent, -RedParam[Param.resr], true);
+		m_isUsed = false;
 	}
 
 	public override void OnReset()

@@ -50,9 +50,9 @@ public class 하후돈투신 : RedBuffScript {
         
         var hp = Receiver.Status.HP;
 
-        // Lets the hit through unless it would leave 1 HP or less; with 100 HP a 99 hit is cut to
+        // Lets the hit through unless it would leave 0 HP or less; with 100 HP a 120 hit is cut to
         // 99 and leaves 1.
-        if(1 < hp - battleMsg.Value)
+        if(0 < hp - battleMsg.Value)
             return;
 
         battleMsg.Value = hp - 1;

@@ -40,6 +40,9 @@ public class 저팔계투지폭발 : RedBuffScript
 	{
 		//이벤트 제거
 		ActorScript.ObserveRecvBattle(Receiver, this.OnBattle, false);
+		// The stacks still on when the buff ends are taken off with it.
+		Receiver.Status.Add(StatusType.stat, ValueType.atk, -m_dmgRatio * m_overlapCount, true);
+		m_overlapCount = 0;
 	}
 
 	public override void OnReset()

@@ -68,6 +68,29 @@ namespace Red.Tests
         }
 
         [Fact]
+        public void J04_StacksStillOnWhenTheBuffEndsComeOffWithIt()
+        {
+            Scene.New();
+            RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
+            ActorScript.Buff(player, player, "투기", null);
+            ActorScript.Buff(player, player, "투지증가", null);
+            ActorScript.Buff(player, player, "저팔계투지폭발", null);
+            // A crit sent stacks 투기's dodge; a hit down to 700 of 1500 HP gives five 투지증가 steps
+            // and five 저팔계투지폭발 stacks.
+            ActorScript.Hit(player, enemy, ValueType.Ratio, 1000, AtkAttribute.Critical);
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 800, AtkAttribute.Direct);
+            Assert.Equal(50, Dodge(player));
+            Assert.Equal(1350, player.Status.Total(Status.Stat.Atk));
+            player.RemoveBuff("투기");
+            player.RemoveBuff("투지증가");
+            player.RemoveBuff("저팔계투지폭발");
+            Assert.Equal(0, Dodge(player));
+            Assert.Equal(80, player.Status.Total(Status.Stat.Atk));
+            Assert.Equal(1f, player.AtkInterval, 3);
+        }
+
+        [Fact]
         public void J05_BloodHitsAtOnceThenEveryRepeatUntilItsTimeEnds()
         {
             Scene.New();
@@ -116,6 +139,18 @@ namespace Red.Tests
             Assert.False(player.HasAbnormal(Abnormal.COLD));
             Assert.Equal(4f, player.MoveSpeed, 3);
             Assert.Equal(1f, player.AtkInterval, 3);
+        }
+
+        [Fact]
+        public void J06_TemptationFromOneOfItsOwnSideLeavesTheTagAsItWas()
+        {
+            Scene.New();
+            RedCharacter friend = Scene.Calm("Soldier", "Player");
+            RedCharacter player = Scene.Calm("Soldier", "Player", 2f);
+            ActorScript.Buff(friend, player, "Temptation", null);
+            Scene.Run(3.1f);
+            Assert.Empty(player.BuffManager.Buffs);
+            Assert.Equal("Player", player.tag);
         }
 
         [Fact]
@@ -197,6 +232,11 @@ namespace Red.Tests
             Assert.Equal(300, player.GetResist(Abnormal.STUN));
             ActorScript.Heal(player, player, ValueType.VALUE, 500);
             ActorScript.Hit(enemy, player, ValueType.VALUE, 100, AtkAttribute.Direct);
+            Assert.Equal(0, player.GetResist(Abnormal.STUN));
+            // A bonus still on when the buff ends comes off with it.
+            ActorScript.Hit(enemy, player, ValueType.VALUE, 400, AtkAttribute.Direct);
+            Assert.Equal(300, player.GetResist(Abnormal.STUN));
+            player.RemoveBuff("회피강화");
             Assert.Equal(0, player.GetResist(Abnormal.STUN));
         }
 

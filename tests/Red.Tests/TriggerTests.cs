@@ -132,6 +132,15 @@ namespace Red.Tests
             Assert.True(HasBuff(enemy, "축복과저주적군"));
             Assert.False(HasBuff(enemy, "축복과저주아군"));
             Assert.Empty(far.BuffManager.Buffs);
+
+            // 권선징악 hands its EBuff to each enemy it hits, not to the receiver it stands on.
+            Scene.New();
+            caster = Scene.Calm("Soldier", "Player");
+            RedCharacter receiver = Scene.Calm("Soldier", "Enemy", 0f, 5f);
+            RedCharacter visitor = Scene.Calm("Soldier", "Enemy", 2f, 5f);
+            ActorScript.CreateTrigger("STargetInRangeToTargetTrig", null, caster, receiver, Vector3.up);
+            Scene.Run(0.1f);
+            Assert.True(HasBuff(visitor, "목표지정"));
         }
 
         [Fact]
@@ -186,6 +195,16 @@ namespace Red.Tests
             Scene.Run(2f);
             Assert.True(enemies[2].Status.HP < 1500);
             Assert.Single(enemies.Select(e => e.Status.HP).Distinct());
+
+            // A receiver that died on the way is neither hit nor bounced from.
+            Scene.New();
+            archer = Scene.Calm("Soldier", "Player");
+            RedCharacter dead = Scene.Calm("Soldier", "Enemy", 0f, 5f);
+            RedCharacter next = Scene.Calm("Soldier", "Enemy", 3f, 5f);
+            ActorScript.CreateTrigger("혼돈의샷Trig", null, archer, dead, Vector3.up);
+            dead.Status.HP = 0;
+            Scene.Run(2f);
+            Assert.Equal(1500, next.Status.HP);
         }
 
         [Fact]

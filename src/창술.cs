@@ -43,7 +43,7 @@ public class 창술 : RedSkillScript
 		{
 			m_target = ActorScript.IsDead(Actor.Target) ? 
 				ActorScript.FindEnemy(Actor, Property.range, Target.SortType.NEAREST, true, 1) : 
-					(RedCharacter)Actor.Target;
+					Actor.Target;
 		}
 		ActorScript.PlayFX(Actor, "fx_hr_shawujing_pskill1_01");
 		

@@ -38,7 +38,7 @@ public class 무쌍돌진 : RedSkillScript
 		// The move and the first trigger start together, 0.3s after the cast begins.
 		ActorScript.CreateMoveEvent(Sender, Vector3.forward, 7f, 0.8f, 0.0f);
 		ActorScript.PlayFX(Sender, "fx_hr_humanking_askill_01");
-		ActorScript.CreateTrigger("HumankingAT1", RedParam, (Sender), null, Vector3.up);
+		ActorScript.CreateTrigger("HumankingAT1", RedParam, Sender, null, Vector3.up);
 		// Second hit waits 0.9s, after the 0.8s move has finished.
 		yield return Suspender.Do(0.9f);
 		ActorScript.PlayFX(Sender, "fx_hr_humanking_askill_02");

@@ -40,7 +40,7 @@ public class 연속공격 : RedSkillScript
 		yield return Suspender.Do(0.33f);
 		if (ActorScript.IsDead(m_target))
 		{
-			m_target = (false == ActorScript.IsDead(Actor.Target) ? Actor.Target : ActorScript.FindEnemy(Actor, Property.range, Target.SortType.NearestRandom, true, 1));
+			m_target = false == ActorScript.IsDead(Actor.Target) ? Actor.Target : ActorScript.FindEnemy(Actor, Property.range, Target.SortType.NearestRandom, true, 1);
 		}
 
 		// Effects play on every swing even when no target is left to hit.

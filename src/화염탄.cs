@@ -47,7 +47,7 @@ public class 화염탄 : RedSkillScript
 		// enemy in range.
 		if (ActorScript.IsDead(m_target))
 		{
-			m_target = (false == ActorScript.IsDead(Actor.Target) ? Actor.Target : ActorScript.FindEnemy(Actor, Property.range, Target.SortType.NearestRandom, true, 1));
+			m_target = false == ActorScript.IsDead(Actor.Target) ? Actor.Target : ActorScript.FindEnemy(Actor, Property.range, Target.SortType.NearestRandom, true, 1);
 		}
 
 		// Three hits at fixed delays timed to the animation; each checks death again so a kill

@@ -42,15 +42,11 @@ public class 황충분신소환 : RedSkillScript
     {
         var effect = PlayFX(Sender, "fx_hr_huangzhong_pskill1_02"); 
         var effect2 = PlayFX(Sender, "fx_hr_huangzhong_pskill1_03");
-        var child = effect.gameObject.transform.FindChild("c_huangzhong_01");
         // Positions are captured at spawn time and don't follow the FX if it moves later.
-        m_children.Add(child.position);
-        var child2 = effect.gameObject.transform.FindChild("c_huangzhong_02");
-        m_children.Add(child2.position);
-        var child3 = effect2.gameObject.transform.FindChild("c_huangzhong_02");
-        m_children.Add(child3.position);
-        var child4 = effect2.gameObject.transform.FindChild("c_huangzhong_03");
-        m_children.Add(child4.position);
+        m_children.Add(effect.gameObject.transform.FindChild("c_huangzhong_01").position);
+        m_children.Add(effect.gameObject.transform.FindChild("c_huangzhong_02").position);
+        m_children.Add(effect2.gameObject.transform.FindChild("c_huangzhong_02").position);
+        m_children.Add(effect2.gameObject.transform.FindChild("c_huangzhong_03").position);
         yield return Suspender.Do(0.7f);
         if (IsDead(m_target))
             m_target = !IsDead(Actor.Target) ? Actor.Target : FindEnemy(Actor, Property.range, Target.SortType.Distance, true, 1, new RedCharacter[0]);

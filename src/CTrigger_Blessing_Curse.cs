@@ -46,7 +46,7 @@ public class 축복과저주 : RedTriggerScript
     {
     }
 
-    public override void OnRepeat(GameObject visitors)
+    public override void OnRepeat(GameObject visitor)
     {
     }
 

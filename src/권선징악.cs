@@ -61,7 +61,7 @@ public class 권선징악 : RedTriggerScript
 	{
 	}
 	
-	public override void OnRepeat(GameObject visitors)
+	public override void OnRepeat(GameObject visitor)
 	{
 	}
 	

@@ -38,9 +38,9 @@ public class 내조의여왕 : RedTriggerScript
     {
     }
 
-    public override void OnRepeat(GameObject visitors)
+    public override void OnRepeat(GameObject visitor)
     {
-        var target = visitors.GetComponent<RedCharacter>();
+        var target = visitor.GetComponent<RedCharacter>();
         Heal(Sender, target, ValueType.Ratio, m_healRatio);
     }
 
@@ -48,7 +48,7 @@ public class 내조의여왕 : RedTriggerScript
     {
     }
 
-    public override void OnDestroy(GameObject visitors)
+    public override void OnDestroy(GameObject visitor)
     {
     }
 }

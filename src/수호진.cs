@@ -39,7 +39,7 @@ public class 수호진 : RedTriggerScript
 	{
 	}
 	
-	public override void OnRepeat(GameObject visitors)
+	public override void OnRepeat(GameObject visitor)
 	{
 	}
 	

@@ -34,8 +34,8 @@ public class TTSkillHit : RedTargetTriggerScript
         }
 
         int ratio = RedParam[Param.Ratio];
-        Abnormal ab = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
-        ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics, ab, RedParam);
+        Abnormal abnormal = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
+        ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics, abnormal, RedParam);
 
         // A zero move distance means no push.
         if (Trigger.MoveDistance != 0)

@@ -32,9 +32,9 @@ public class TTSkillHitIgnore : RedTargetTriggerScript
         }
 
         int ratio = RedParam[Param.Ratio];
-        Abnormal ab = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
+        Abnormal abnormal = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
 		// Physics and Direct are combined as bit flags, so both apply to this one hit.
-		ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics | AtkAttribute.Direct, ab, RedParam);
+		ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics | AtkAttribute.Direct, abnormal, RedParam);
 
         // Push and buff run after the hit, on the same receiver.
         if (Trigger.MoveDistance != 0)

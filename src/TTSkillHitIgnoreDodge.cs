@@ -33,9 +33,9 @@ public class TTSkillHitIgnoreDodge : RedTargetTriggerScript
         }
         
 		int ratio = RedParam[Param.Ratio];
-        Abnormal ab = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
+        Abnormal abnormal = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
         // Flags are OR-ed together; removing IgnoreDodge makes this identical to the plain hit.
-        ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.IgnoreDodge | AtkAttribute.Physics, ab, RedParam);
+        ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.IgnoreDodge | AtkAttribute.Physics, abnormal, RedParam);
 
         if (Trigger.MoveDistance != 0)
         {

@@ -35,9 +35,9 @@ public class TTSkillHitSelfBuff : RedTargetTriggerScript
 
         int ratio = RedParam[Param.Ratio];
 		
-        Abnormal ab = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
+        Abnormal abnormal = ActorScript.GetAbnormal(RedParam, Trigger.Abnormal);
 		
-		ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics, ab, RedParam);
+		ActorScript.Hit(Sender, Receiver, HitType.Normal, ratio, AtkAttribute.Physics, abnormal, RedParam);
 		
         if (Trigger.MoveDistance != 0)
         {

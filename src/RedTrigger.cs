@@ -530,15 +530,15 @@ public class TTRecovery : RedTargetTriggerScript
 	public override void OnDoneMove()
 	{
 		if(null == Receiver) return;
-		RedCharacter[] fs = FindFriends(Receiver,40.0f,Target.SortType.ShortDistance,-1);
+		RedCharacter[] friends = FindFriends(Receiver,40.0f,Target.SortType.ShortDistance,-1);
 		int recoveryBallHP = SettingTable.s_recoveryBallHP.Data;
 		int recoveryBallRage = SettingTable.s_recoveryBallRage.Data;
-		for(int i=0; i<fs.Length; ++i)
+		for(int i=0; i<friends.Length; ++i)
 		{
 			// Each friend heals itself, so the amount is based on its own HP scaling and not on
 			// the pickup's owner.
-			Heal(fs[i],fs[i],HealRatio.HP,recoveryBallHP,Abnormal.None);
-			fs[i].AddRage(recoveryBallRage);
+			Heal(friends[i],friends[i],HealRatio.HP,recoveryBallHP,Abnormal.None);
+			friends[i].AddRage(recoveryBallRage);
 		}
 	}
 }

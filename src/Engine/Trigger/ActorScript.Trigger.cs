@@ -10,7 +10,7 @@ using UnityEngine;
 /// A search takes the living characters of a side (enemies: another tag; friends: the same tag, the
 /// searcher among them) within range of a centre (the searcher, or the position given), leaves out
 /// the exclude list, orders them by the SortType and keeps the first count (all when count is 0 or
-/// less). With flag set, the first enemy found becomes the searcher's Target.
+/// less). With setTarget set, the first enemy found becomes the searcher's Target.
 /// Distances are on the ground plane.
 /// </summary>
 public partial class ActorScript
@@ -50,10 +50,10 @@ public partial class ActorScript
 
     /// <summary>
     /// After time, moves actor over lifeTime to a point offset away from target: on actor's side of it
-    /// with flag, past it without (offset 0: onto it). The move follows the target, so it ends by
+    /// with stopShort, past it without (offset 0: onto it). The move follows the target, so it ends by
     /// where the target stands then; the side is the one seen when the move starts.
     /// </summary>
-    public static void CreateMoveEventToTarget(RedCharacter actor, RedCharacter target, float time, float offset = 0f, float lifeTime = 0f, bool flag = false)
+    public static void CreateMoveEventToTarget(RedCharacter actor, RedCharacter target, float time, float offset = 0f, float lifeTime = 0f, bool stopShort = false)
     {
         Vector3? dir = null;
         MoveEvents.Add(actor.transform, () =>
@@ -63,7 +63,7 @@ public partial class ActorScript
             Vector3 to = Flat(target.transform.position - actor.transform.position);
             if (null == dir)
                 dir = to.sqrMagnitude > 0f ? to.normalized : Flat(actor.transform.forward).normalized;
-            return to + dir.Value * (flag ? -offset : offset);
+            return to + dir.Value * (stopShort ? -offset : offset);
         }, lifeTime, time, true);
     }
 
@@ -78,22 +78,22 @@ public partial class ActorScript
         ((TriggerTarget)trigger).SendTo(receiver);
     }
 
-    public static RedCharacter[] FindEnemies(RedCharacter actor, float range, Target.SortType sort, bool flag, int count = 0)
+    public static RedCharacter[] FindEnemies(RedCharacter actor, float range, Target.SortType sort, bool setTarget, int count = 0)
     {
-        return FindEnemies(actor, range, sort, flag, actor.transform.position, count, null);
+        return FindEnemies(actor, range, sort, setTarget, actor.transform.position, count, null);
     }
 
-    public static RedCharacter[] FindEnemies(RedCharacter actor, float range, Target.SortType sort, bool flag, Vector3 position, int count, RedCharacter[] exclude)
+    public static RedCharacter[] FindEnemies(RedCharacter actor, float range, Target.SortType sort, bool setTarget, Vector3 position, int count, RedCharacter[] exclude)
     {
         RedCharacter[] found = Search(actor, true, position, range, sort, count, exclude);
-        if (flag && found.Length > 0)
+        if (setTarget && found.Length > 0)
             actor.Target = found[0];
         return found;
     }
 
-    public static RedCharacter FindEnemy(RedCharacter actor, float range, Target.SortType sort = Target.SortType.Distance, bool flag = false, int count = 0, params RedCharacter[] exclude)
+    public static RedCharacter FindEnemy(RedCharacter actor, float range, Target.SortType sort = Target.SortType.Distance, bool setTarget = false, int count = 0, params RedCharacter[] exclude)
     {
-        return FindEnemies(actor, range, sort, flag, actor.transform.position, count, exclude).FirstOrDefault();
+        return FindEnemies(actor, range, sort, setTarget, actor.transform.position, count, exclude).FirstOrDefault();
     }
 
     public static RedCharacter FindFriend(RedCharacter actor, float range, Target.SortType sort, Vector3 position, int count = 0, params RedCharacter[] exclude)

@@ -13,7 +13,7 @@ namespace Red.Tests
             return Vector3.Distance(a.transform.position, b.transform.position);
         }
 
-        // J23: a hero and an enemy find each other from Idle, switch to Battle, close in and trade hits.
+        // A hero and an enemy find each other from Idle, switch to Battle, close in and trade hits.
         [Fact]
         public void BattleLoopsChaseTheTargetAndAttackIt()
         {
@@ -34,7 +34,7 @@ namespace Red.Tests
             Assert.True(hero.Status.HP < heroHP);
         }
 
-        // J24: with no enemy in sight the leader runs to the battle area at speed 16.
+        // With no enemy in sight the leader runs to the battle area at speed 16.
         [Fact]
         public void IdleLeaderRunsToTheBattleArea()
         {
@@ -50,7 +50,7 @@ namespace Red.Tests
             Assert.InRange(leader.transform.position.z, 12f, 17f);
         }
 
-        // J25: the world boss leaves its idle gate when a hero comes into its range and its first
+        // The world boss leaves its idle gate when a hero comes into its range and its first
         // swing lands about 1.8 s into the cycle.
         [Fact]
         public void WorldBossStartsItsCycleWhenAnEnemyIsInRange()

@@ -11,7 +11,7 @@ namespace Red.Tests
     public class ActionTests
     {
         /// <summary>A character whose AI is stopped, so the test alone sets its actions.</summary>
-        // J19: MoveToPos walks toward the goal at the move speed, facing it, and goes back to Idle on arrival.
+        // MoveToPos walks toward the goal at the move speed, facing it, and goes back to Idle on arrival.
         [Fact]
         public void J19_MoveToPosWalksAtItsSpeedThenGoesIdle()
         {
@@ -32,7 +32,7 @@ namespace Red.Tests
             Assert.Equal("Idle", hero.CurrentAction.name);
         }
 
-        // J19: BackDash forces its clip to 0.4 s, leaves the target by half its attack range, then goes Idle.
+        // BackDash forces its clip to 0.4 s, leaves the target by half its attack range, then goes Idle.
         [Fact]
         public void J19_BackDashLastsItsForcedClipLengthAndMovesAway()
         {
@@ -49,7 +49,7 @@ namespace Red.Tests
             Assert.True(Vector3.Distance(archer.transform.position, enemy.transform.position) > 3f);
         }
 
-        // J20 and the clip rule: the attack clips play in order, each swing lasting the attack interval and
+        // The clip rule: the attack clips play in order, each swing lasting the attack interval and
         // landing one normal hit when it ends; the state then plays them again.
         [Fact]
         public void J20_AttackSwingsInClipOrderAndLandsAHitAsEachEnds()
@@ -101,7 +101,7 @@ namespace Red.Tests
             Assert.Equal("Idle", leader.CurrentAction.name);
         }
 
-        // J21: a knock-down stops the walk, holds off other actions, and hands back with Finish when its clip ends.
+        // A knock-down stops the walk, holds off other actions, and hands back with Finish when its clip ends.
         [Fact]
         public void J21_KnockDownStopsAndBlocksOtherActionsUntilItsClipEnds()
         {
@@ -122,7 +122,7 @@ namespace Red.Tests
             Assert.True(ActorScript.SetAction(hero, "Attack"));
         }
 
-        // J21: a landed knock-down plays CCDown, whose Finish leads to Up and Up's to Idle; the state is
+        // A landed knock-down plays CCDown, whose Finish leads to Up and Up's to Idle; the state is
         // cleared when the reaction ends.
         [Fact]
         public void J21_KnockDownPlaysDownThenUpThenIdleAndIsCleared()
@@ -141,7 +141,7 @@ namespace Red.Tests
             Assert.Equal("Idle", enemy.CurrentAction.name);
         }
 
-        // J22 and the dead rule: death takes the role's Dead state (DeadBack slides the soldier back), and
+        // The dead rule: death takes the role's Dead state (DeadBack slides the soldier back), and
         // after that no state change is taken, Finish included.
         [Fact]
         public void J22_DeathTakesTheRolesDeadStateAndKeepsIt()
@@ -165,7 +165,7 @@ namespace Red.Tests
             Assert.InRange(enemy.transform.position.z, 6.9f, 7.1f);
         }
 
-        // J06: Stun holds the receiver in CCStun until its time ends; Frozen cancels a cast and pauses the
+        // Stun holds the receiver in CCStun until its time ends; Frozen cancels a cast and pauses the
         // receiver (no action may start) for its time; Fear pauses it under its effect.
         [Fact]
         public void J06_StunAndFrozenTakeTheActionAway()

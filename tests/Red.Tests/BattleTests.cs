@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Red.Tests
 {
-    /// <summary>The battle part: buffs of jobs J02-J11 by their table names, and the rules they rest on.</summary>
+    /// <summary>The battle part: buffs by their table names, and the rules they rest on.</summary>
     public class BattleTests
     {
         /// <summary>A Soldier (1500 HP, Atk 80, Def 20) with no critical and no dodge chance, so hits are exact.</summary>

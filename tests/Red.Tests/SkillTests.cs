@@ -8,7 +8,7 @@ namespace Red.Tests
 {
     public class SkillTests
     {
-        // J13: a table skill casts through Casting and Skill (DoSkill), plays its FX after its start time,
+        // A table skill casts through Casting and Skill (DoSkill), plays its FX after its start time,
         // spawns its trigger from the caster (SEnemyInRangeTrig: curse on the enemy, blessing on the caster),
         // goes back to Idle when its clip ends and waits its cool-down.
         [Fact]
@@ -48,7 +48,7 @@ namespace Red.Tests
             Assert.True(skill.IsAvailable(false));
         }
 
-        // J14: Guanyu's 청룡참 plays its FX, holds its trail effect while it runs, and lands its three timed
+        // Guanyu's 청룡참 plays its FX, holds its trail effect while it runs, and lands its three timed
         // triggers (GuanyuAT1..3) on the enemy in range.
         [Fact]
         public void J14_GuanyuSkillRunsItsTimelineOfThreeHits()
@@ -75,7 +75,7 @@ namespace Red.Tests
             Assert.False(GameObject.Find("fx_hr_guanyu_trail_01"));
         }
 
-        // J15: Liubei's heal skill heals the friend in range whose HP ratio is lowest.
+        // Liubei's heal skill heals the friend in range whose HP ratio is lowest.
         [Fact]
         public void J15_HealSkillHealsTheWoundedFriend()
         {
@@ -120,7 +120,7 @@ namespace Red.Tests
             Assert.Equal("Idle", healer.CurrentAction.name);
         }
 
-        // Every script's "can cast" word is castable and its "cannot" word is not (MISMATCHES 1.2).
+        // Every script's "can cast" word is castable and its "cannot" word is not.
         [Fact]
         public void EveryConditionSpellingIsReadAsCanOrCannot()
         {

@@ -6,7 +6,7 @@ using Sort = SharedEngine.Target.SortType;
 
 namespace Red.Tests
 {
-    /// <summary>The trigger part: triggers of jobs J10-J12 and J16-J18 by their table names, and the rules they rest on.</summary>
+    /// <summary>The trigger part: triggers by their table names, and the rules they rest on.</summary>
     public class TriggerTests
     {
         private static bool HasBuff(RedCharacter actor, string name)

@@ -13,7 +13,7 @@ namespace Red.Tests
         /// <summary>A character whose AI is stopped, so the test alone sets its actions.</summary>
         // MoveToPos walks toward the goal at the move speed, facing it, and goes back to Idle on arrival.
         [Fact]
-        public void J19_MoveToPosWalksAtItsSpeedThenGoesIdle()
+        public void MoveToPosWalksAtItsSpeedThenGoesIdle()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -34,7 +34,7 @@ namespace Red.Tests
 
         // BackDash forces its clip to 0.4 s, leaves the target by half its attack range, then goes Idle.
         [Fact]
-        public void J19_BackDashLastsItsForcedClipLengthAndMovesAway()
+        public void BackDashLastsItsForcedClipLengthAndMovesAway()
         {
             Scene.New();
             RedCharacter archer = Scene.Still("Huangzhong", "Player");
@@ -52,7 +52,7 @@ namespace Red.Tests
         // The clip rule: the attack clips play in order, each swing lasting the attack interval and
         // landing one normal hit when it ends; the state then plays them again.
         [Fact]
-        public void J20_AttackSwingsInClipOrderAndLandsAHitAsEachEnds()
+        public void AttackSwingsInClipOrderAndLandsAHitAsEachEnds()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -103,7 +103,7 @@ namespace Red.Tests
 
         // A knock-down stops the walk, holds off other actions, and hands back with Finish when its clip ends.
         [Fact]
-        public void J21_KnockDownStopsAndBlocksOtherActionsUntilItsClipEnds()
+        public void KnockDownStopsAndBlocksOtherActionsUntilItsClipEnds()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -125,7 +125,7 @@ namespace Red.Tests
         // A landed knock-down plays CCDown, whose Finish leads to Up and Up's to Idle; the state is
         // cleared when the reaction ends.
         [Fact]
-        public void J21_KnockDownPlaysDownThenUpThenIdleAndIsCleared()
+        public void KnockDownPlaysDownThenUpThenIdleAndIsCleared()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -144,7 +144,7 @@ namespace Red.Tests
         // The dead rule: death takes the role's Dead state (DeadBack slides the soldier back), and
         // after that no state change is taken, Finish included.
         [Fact]
-        public void J22_DeathTakesTheRolesDeadStateAndKeepsIt()
+        public void DeathTakesTheRolesDeadStateAndKeepsIt()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -168,7 +168,7 @@ namespace Red.Tests
         // Stun holds the receiver in CCStun until its time ends; Frozen cancels a cast and pauses the
         // receiver (no action may start) for its time; Fear pauses it under its effect.
         [Fact]
-        public void J06_StunAndFrozenTakeTheActionAway()
+        public void StunAndFrozenTakeTheActionAway()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");

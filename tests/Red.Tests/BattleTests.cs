@@ -15,7 +15,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J02_AddStatusRatioSpeedsUpForItsLifetimeThenRestores()
+        public void AddStatusRatioSpeedsUpForItsLifetimeThenRestores()
         {
             Scene.New();
             RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
@@ -32,7 +32,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J03_PassiveHpAndResistanceComeOffExactly()
+        public void PassiveHpAndResistanceComeOffExactly()
         {
             Scene.New();
             RedCharacter soldier = Scene.Calm("Soldier", "Enemy");
@@ -52,7 +52,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J04_ReflexesStackDodgeOnHitsTakenAndDropThemTwoSecondsLater()
+        public void ReflexesStackDodgeOnHitsTakenAndDropThemTwoSecondsLater()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -68,7 +68,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J04_StacksStillOnWhenTheBuffEndsComeOffWithIt()
+        public void StacksStillOnWhenTheBuffEndsComeOffWithIt()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -91,7 +91,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J05_BloodHitsAtOnceThenEveryRepeatUntilItsTimeEnds()
+        public void BloodHitsAtOnceThenEveryRepeatUntilItsTimeEnds()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -111,7 +111,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J06_RestrainHoldsItsReceiverStillThenLetsItMoveAgain()
+        public void RestrainHoldsItsReceiverStillThenLetsItMoveAgain()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -126,7 +126,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J06_ColdSlowsWhileItLastsAndClearsItsState()
+        public void ColdSlowsWhileItLastsAndClearsItsState()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -142,7 +142,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J06_TemptationFromOneOfItsOwnSideLeavesTheTagAsItWas()
+        public void TemptationFromOneOfItsOwnSideLeavesTheTagAsItWas()
         {
             Scene.New();
             RedCharacter friend = Scene.Calm("Soldier", "Player");
@@ -154,7 +154,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J07_ImmuneAbnormalResistsStatesUntilRemoved()
+        public void ImmuneAbnormalResistsStatesUntilRemoved()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -170,7 +170,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J08_ShieldAbsorbsHitsThenBreaksAndRemovesItself()
+        public void ShieldAbsorbsHitsThenBreaksAndRemovesItself()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -187,7 +187,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J09_ColdMasteryRaisesHitsOnSlowedTargets()
+        public void ColdMasteryRaisesHitsOnSlowedTargets()
         {
             Scene.New();
             RedCharacter player = Scene.Calm("Soldier", "Player");
@@ -202,7 +202,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J10_BlockMasterHealsOnADodgedHitOncePerSecond()
+        public void BlockMasterHealsOnADodgedHitOncePerSecond()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");
@@ -220,7 +220,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J11_DodgeMasteryTurnsResistanceOnBelowItsHpMarkAndOffAbove()
+        public void DodgeMasteryTurnsResistanceOnBelowItsHpMarkAndOffAbove()
         {
             Scene.New();
             RedCharacter enemy = Scene.Calm("Soldier", "Enemy");

@@ -12,7 +12,7 @@ namespace Red.Tests
         // spawns its trigger from the caster (SEnemyInRangeTrig: curse on the enemy, blessing on the caster),
         // goes back to Idle when its clip ends and waits its cool-down.
         [Fact]
-        public void J13_EnemyInRangeSkillCastsThroughCastingAndSkillAndSpawnsItsTrigger()
+        public void EnemyInRangeSkillCastsThroughCastingAndSkillAndSpawnsItsTrigger()
         {
             Scene.New();
             RedCharacter hero = Scene.Still("Zhangfei", "Player");
@@ -51,7 +51,7 @@ namespace Red.Tests
         // Guanyu's 청룡참 plays its FX, holds its trail effect while it runs, and lands its three timed
         // triggers (GuanyuAT1..3) on the enemy in range.
         [Fact]
-        public void J14_GuanyuSkillRunsItsTimelineOfThreeHits()
+        public void GuanyuSkillRunsItsTimelineOfThreeHits()
         {
             Scene.New();
             RedCharacter leader = Scene.Still("Guanyu", "Player");
@@ -77,7 +77,7 @@ namespace Red.Tests
 
         // Liubei's heal skill heals the friend in range whose HP ratio is lowest.
         [Fact]
-        public void J15_HealSkillHealsTheWoundedFriend()
+        public void HealSkillHealsTheWoundedFriend()
         {
             Scene.New();
             RedCharacter healer = Scene.Still("Liubei", "Player");

@@ -22,7 +22,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J10_FireBlessingSendsItsCounterBackAtTheAttacker()
+        public void FireBlessingSendsItsCounterBackAtTheAttacker()
         {
             Scene.New();
             RedCharacter asura = Scene.Calm("Soldier", "Player");
@@ -35,7 +35,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J11_LastStandSurvivesAtOneHpAndMakesItsHolderUnbeatable()
+        public void LastStandSurvivesAtOneHpAndMakesItsHolderUnbeatable()
         {
             Scene.New();
             RedCharacter zhangfei = Scene.Calm("Soldier", "Player");
@@ -49,7 +49,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J12_LordsVirtueAuraRaisesFriendsInsideAndTakesItBackOnLeaveAndEnd()
+        public void LordsVirtueAuraRaisesFriendsInsideAndTakesItBackOnLeaveAndEnd()
         {
             Scene.New();
             RedCharacter liubei = Scene.Calm("Soldier", "Player");
@@ -82,7 +82,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J16_ZoneHitsAndPushesEnemiesInItsBoxOnceAndSparesTheRest()
+        public void ZoneHitsAndPushesEnemiesInItsBoxOnceAndSparesTheRest()
         {
             Scene.New();
             RedCharacter guanyu = Scene.Calm("Soldier", "Player");
@@ -103,7 +103,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J17_ProjectileHitsItsReceiverOnArrivalNotBefore()
+        public void ProjectileHitsItsReceiverOnArrivalNotBefore()
         {
             Scene.New();
             RedCharacter archer = Scene.Calm("Soldier", "Player");
@@ -118,7 +118,7 @@ namespace Red.Tests
         }
 
         [Fact]
-        public void J18_BlessingAndCurseGivesFriendsTheFriendBuffAndOthersTheEnemyBuff()
+        public void BlessingAndCurseGivesFriendsTheFriendBuffAndOthersTheEnemyBuff()
         {
             Scene.New();
             RedCharacter caster = Scene.Calm("Soldier", "Player");

@@ -69,7 +69,7 @@ public class RedScript
 
         Log.Error(null != type, "TargetTriggerScript : {0} 스크립트가 존재하지 않아요.", scriptName);
 
-        return (Activator.CreateInstance(type) as ITriggerTargetScript);
+        return Activator.CreateInstance(type) as ITriggerTargetScript;
     }
 
     /// <summary>

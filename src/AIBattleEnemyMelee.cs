@@ -51,10 +51,9 @@ public class AIBattleEnemyMelee : ActorScript, IAIScript
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
                 {
-                    var _atkSpd = GetAtkSpd(Actor);
                     // Waits one attack interval, then re-picks the target so aggro changes during
                     // the swing are followed.
-                    yield return Suspender.Do(_atkSpd);
+                    yield return Suspender.Do(GetAtkSpd(Actor));
                     ActorScript.ChangeTargetToFirstAggro(Actor);
                 }
                 else

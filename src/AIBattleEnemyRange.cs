@@ -50,9 +50,8 @@ public class AIBattleEnemyRange : ActorScript, IAIScript
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
                 {
-                    var _atkSpd = GetAtkSpd(Actor);
                     // Waits one full attack interval before the next pass.
-                    yield return Suspender.Do(_atkSpd);
+                    yield return Suspender.Do(GetAtkSpd(Actor));
                 }
                 else
                 {

@@ -70,8 +70,7 @@ public class AIBattleMelee : ActorScript, IAIScript
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
                 {
-                    var atkSpd = GetAtkSpd(Actor);
-                    yield return Suspender.Do(atkSpd);
+                    yield return Suspender.Do(GetAtkSpd(Actor));
                 }
                 else
                 {

@@ -42,8 +42,7 @@ public class AIFollowTarget : ActorScript, IAIScript
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
                 {
-                    var _atkSpd = GetAtkSpd(Actor);
-                    yield return Suspender.Do(_atkSpd);
+                    yield return Suspender.Do(GetAtkSpd(Actor));
                 }
             }
             else if (ActorScript.SetAction(Actor, "MoveToPos"))

@@ -44,8 +44,7 @@ public class AIIdleFriend : ActorScript, IAIScript
 				{
 					// Copies the master's move speed so the companion keeps pace; EndAI restores
 					// the actor's own speed.
-					float spd = GetMoveSpd( Actor.Master);
-					SetMoveSpd( Actor, spd);
+					SetMoveSpd( Actor, GetMoveSpd( Actor.Master));
 					MoveTo( Actor, Actor.Master);
 					yield return SharedEngine.Suspender.Do(0.1f);
 				}

@@ -31,10 +31,9 @@ public class AIIdleScout : ActorScript, IAIScript
 			{
 				if( SetAction( Actor, "Attack"))
 				{
-					float atkSpd = GetAtkSpd( Actor);
 					// Waits one attack interval before the next decision, on top of the fixed 0.1
 					// second wait below.
-					yield return SharedEngine.Suspender.Do( atkSpd);
+					yield return SharedEngine.Suspender.Do( GetAtkSpd( Actor));
 				}
 			}
 			else

@@ -31,8 +31,7 @@ public class AIWorldBossBattle01 : ActorScript, IAIScript
 		{
 			// Scene objects named Meteo00 to Meteo14 must exist; a missing one is stored as null
 			// and fails when its position is read.
-			GameObject meteo = GameObject.Find( string.Format( "Meteo{0:00}", i));
-			m_meteos.Add( meteo);
+			m_meteos.Add( GameObject.Find( string.Format( "Meteo{0:00}", i)));
 		}
 		
 		// Each trigger gets a fixed DataValue: meteor 800, normal attack 1000, strike 1500.

@@ -90,9 +90,9 @@ public class DoSkill : ActorScript, IActionScript
 		m_skillCoroutine.MoveNext();
 
 		if(null == m_skill.Property.TrailFXInfos) return;
-		foreach(SkillTable.TrailFXInfo tin in m_skill.Property.TrailFXInfos)
+		foreach(SkillTable.TrailFXInfo trail in m_skill.Property.TrailFXInfos)
 		{
-			Effect fx = SingleTon<FXPlayer>.Instance.Play(tin.fx, NodeDic.Find(Actor,tin.node));
+			Effect fx = SingleTon<FXPlayer>.Instance.Play(trail.fx, NodeDic.Find(Actor,trail.node));
 			m_trailFXs.Add(fx);
 		}
 	}

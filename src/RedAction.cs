@@ -92,8 +92,7 @@ public class DoSkill : ActorScript, IActionScript
 		if(null == m_skill.Property.TrailFXInfos) return;
 		foreach(SkillTable.TrailFXInfo trail in m_skill.Property.TrailFXInfos)
 		{
-			Effect fx = SingleTon<FXPlayer>.Instance.Play(trail.fx, NodeDic.Find(Actor,trail.node));
-			m_trailFXs.Add(fx);
+			m_trailFXs.Add(SingleTon<FXPlayer>.Instance.Play(trail.fx, NodeDic.Find(Actor,trail.node)));
 		}
 	}
 	public void OnUpdate()

@@ -31,7 +31,7 @@ namespace SharedEngine.Game
         private static readonly Dictionary<string, int> s_ranks = new Dictionary<string, int>
         {
             { "Casting", 1 }, { "DoSkill", 1 }, { "Dash", 1 }, { "BackDash", 1 }, { "Up", 1 }, { "MoveByStick", 1 },
-            { "CCStun", 2 }, { "CCAirborn", 2 }, { "CCBack", 2 }, { "CCDown", 2 }, { "CCPull", 2 }, { "CCSpringback", 2 },
+            { "CCStun", CCRank }, { "CCAirborn", CCRank }, { "CCBack", CCRank }, { "CCDown", CCRank }, { "CCPull", CCRank }, { "CCSpringback", CCRank },
             { "Dead", 3 }, { "DeadBack", 3 }, { "DeadRaidBoss", 3 },
         };
 

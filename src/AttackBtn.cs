@@ -102,6 +102,6 @@ public class AttackBtn : ActorScript, IActionScript
 	{
 		VirtualSignal attackSignal = VirtualInput.GetSignal( SignalCode.Attack);
 		// Only Hold counts; a single press does not keep the chain going.
-		return ( SignalState.Hold == attackSignal.CurrentState) ? true : false;
+		return SignalState.Hold == attackSignal.CurrentState;
 	}
 }

@@ -15,7 +15,7 @@ public class CCDown : ActorScript, IActionScript
 	{
 		if ( AnimNames == null)
 		{
-			AnimNames = new string[] { string.Format( "down_01")};
+			AnimNames = new string[] { "down_01"};
 		}
 		return AnimNames;
 	}

@@ -1,4 +1,4 @@
-/// <summary>The missing half of the partial class: its battle observer.</summary>
+/// <summary>The battle observer of the partial class.</summary>
 public partial class ImmuneDebuff
 {
     /// <summary>While the buff lasts the receiver is immune to debuffs: a hit it takes brings no abnormal state.</summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-/// <summary>The missing half of the partial class: its battle observer.</summary>
+/// <summary>The battle observer of the partial class.</summary>
 public partial class 강인함버프
 {
     /// <summary>

@@ -1,4 +1,4 @@
-/// <summary>The missing half of the partial class: its battle observer.</summary>
+/// <summary>The battle observer of the partial class.</summary>
 public partial class 투지폭발
 {
     /// <summary>OnBegin cleared the debuffs; while the buff lasts a hit taken brings no new abnormal state.</summary>

@@ -31,13 +31,13 @@ public class Cold : RedBuffScript
         // The values are negated here so that OnEnd can add the positive table values back and
         // return the stats to where they were.
         float spd = -RedParam[Param.moveSpd];
-        int aspd = (int)-RedParam[Param.atkSpd];
-        int chargeaspd = (int)-RedParam[Param.chargeAtkSpd];
+        int aspd = -RedParam[Param.atkSpd];
+        int chargeaspd = -RedParam[Param.chargeAtkSpd];
 
         // These three Adds must stay paired with the three in OnEnd, or the slow outlives the
         // effect.
         Receiver.Status.Add(StatusType.ABNORMAL, ValueType.MOVE_SPD, (int)spd);
-        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.CHARGE_SPD, (int)chargeaspd);
+        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.CHARGE_SPD, chargeaspd);
         Receiver.Status.Add(StatusType.ABNORMAL, ValueType.ATK_SPD, aspd);
 
         // The speeds are reapplied only after the status changes, so the new totals take effect
@@ -58,9 +58,9 @@ public class Cold : RedBuffScript
     {
         // This adds back exactly what OnBegin subtracted, e.g. moveSpd 300 goes -300 and then
         // +300.
-        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.MOVE_SPD, (int)RedParam[Param.moveSpd]);
-        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.CHARGE_SPD, (int)RedParam[Param.chargeAtkSpd]);
-        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.ATK_SPD, (int)RedParam[Param.atkSpd]);
+        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.MOVE_SPD, RedParam[Param.moveSpd]);
+        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.CHARGE_SPD, RedParam[Param.chargeAtkSpd]);
+        Receiver.Status.Add(StatusType.ABNORMAL, ValueType.ATK_SPD, RedParam[Param.atkSpd]);
 
         Receiver.ApplyAtkSpd();
         Receiver.ApplyMoveSpd();     // 이동속도 복구

@@ -33,7 +33,7 @@ public class Fear : RedBuffScript
     {
         // The pause runs for the same length as the effect's lifetime.
         Receiver.Pause(RedParam[Param.fearTime] / 1000.0f);
-        m_effect = (SharedEngine.Game.Effect)SingleTon<FXPlayer>.Instance.Play("fx_common_cc_scare_01", Receiver.transform);
+        m_effect = SingleTon<FXPlayer>.Instance.Play("fx_common_cc_scare_01", Receiver.transform);
     }
 
     public override void OnRepeat()

@@ -8,7 +8,7 @@ public class 내려치기 : RedBuffScript {
 	/// <summary>
 	/// Lifetime is the table value in milliseconds divided by 1000.
 	/// </summary>
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000f; }
 	public override float GetRepeatTime() { return 0f; }
 
 	/// <summary>

@@ -15,7 +15,7 @@ public class 무기막기 : RedBuffScript
 	
 	public override short ParamType { get { return 0; } }
 	
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000.0f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000.0f; }
 	
 	public override float GetRepeatTime() { return 0f; }
 	
@@ -69,7 +69,7 @@ public class 무기막기 : RedBuffScript
 		} else {
 			battleMsg.Value -= m_currentShield;
 			m_currentShield = 0;
-			Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+			Receiver.RemoveBuff(Property.name);
 		}
 	}
 }

@@ -11,7 +11,7 @@ public class 무기막기두번째 : RedBuffScript
 
 	public override short ParamType { get { return 0; } }
 
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000.0f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000.0f; }
 
 	public override float GetRepeatTime() { return 0f; }
 

@@ -33,6 +33,6 @@ public class 빙결 : RedBuffScript
 		battleMsg.Value = Receiver.Status.HP - 1;
 		ActorScript.CreateTrigger("DiaochanPT3", RedParam, Receiver, Receiver, Vector3.up);
 		// Prevents death once: the trigger fires, then the buff removes itself.
-		Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+		Receiver.RemoveBuff(Property.name);
 	}
 }

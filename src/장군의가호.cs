@@ -8,7 +8,7 @@ public class 장군의가호 : RedBuffScript
 	int m_shield;
 
 	public override short ParamType { get { return 0; } }
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000f; }
 	public override float GetRepeatTime() { return 0f; }
 
 	public override void OnBegin()
@@ -47,7 +47,7 @@ public class 장군의가호 : RedBuffScript
 		{
 			battleMsg.Value -= m_shield;
 			m_shield = 0;
-			Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+			Receiver.RemoveBuff(Property.name);
 		}
 	}
 }

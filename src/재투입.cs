@@ -49,7 +49,7 @@ public class 재투입 : RedBuffScript
 		if(m_hp >= (Receiver.Status.HP - battleMsg.Value))
 		{
 			ActorScript.CreateTrigger("ZhoutaiPT2", RedParam, Receiver, Receiver, Vector3.up);
-			Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+			Receiver.RemoveBuff(Property.name);
 		}
 	}
 }

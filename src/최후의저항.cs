@@ -63,6 +63,6 @@ public class 최후의저항 : RedBuffScript
 		// The damage is cut so exactly 1 HP remains; removing the buff makes this a one-time save.
 		battleMsg.Value = Receiver.Status.HP - 1;
 		ActorScript.CreateTrigger("ZhangfeiPT2", RedParam, Receiver, Receiver, Vector3.up);
-		Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+		Receiver.RemoveBuff(Property.name);
 	}
 }

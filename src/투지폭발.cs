@@ -10,7 +10,7 @@ public partial class 투지폭발 : RedBuffScript
 
 	public override short ParamType { get { return 0; } }
 
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000.0f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000.0f; }
 
 	public override float GetRepeatTime()
 	{

@@ -9,7 +9,7 @@ public class 파직디버프 : RedBuffScript
 	/// <summary>
 	/// Lifetime comes from the table in milliseconds, so 3000 gives 3 seconds.
 	/// </summary>
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000f; }
 	public override float GetRepeatTime() { return 0f; }
 
 	/// <summary>

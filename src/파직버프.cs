@@ -9,7 +9,7 @@ public class 파직버프 : RedBuffScript
 	/// <summary>
 	/// Timed buff whose lifetime is the table value in milliseconds divided by 1000.
 	/// </summary>
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000f; }
 	public override float GetRepeatTime() { return 0f; }
 
 	/// <summary>

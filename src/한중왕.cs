@@ -65,7 +65,7 @@ public class 한중왕 : RedBuffScript
 		// Only attacks on targets that are already stunned are boosted.
 		if (!battleMsg.Receiver.HasAbnormal(Abnormal.stun)) return;
 
-		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * (float)m_dmgRatio);
+		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 		battleMsg.Value = sum;
 	}
 }

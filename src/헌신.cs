@@ -15,7 +15,7 @@ public class 헌신 : RedBuffScript
 	
 	public override short ParamType { get { return 0; } }
 	
-	public override float GetLifeTime() { return ((BuffTable.Property)Property).LifeTime / 1000.0f; }
+	public override float GetLifeTime() { return Property.LifeTime / 1000.0f; }
 	
 	public override float GetRepeatTime() { return 0f; }
 	
@@ -74,7 +74,7 @@ public class 헌신 : RedBuffScript
 			sharedDamage = m_shield;
 			battleMsg.Value -= m_shield;
 			m_shield = 0;
-			Receiver.RemoveBuff(((BuffTable.Property)Property).name);
+			Receiver.RemoveBuff(Property.name);
 		}
 
 		// Nothing is passed on when the sender is dead.

@@ -66,10 +66,10 @@ public class 투지증가 : RedBuffScript
             {
             m_prevTotalHP = totalHP;
             m_values.Clear();
-            int ratio = totalHP / 10;
+            int tenth = totalHP / 10;
             for(int rank = 1; rank < 10; rank++)
             {
-                m_values.Add(ratio * rank);
+                m_values.Add(tenth * rank);
             }
         }
 
@@ -87,8 +87,8 @@ public class 투지증가 : RedBuffScript
 
         // The count of marks at or above the predicted HP is the number of steps that should be
         // active now.
-        List<int> list = m_values.FindAll(rhs => nextHP <= rhs);
-        if(list.Count == m_buffCnt)
+        List<int> reached = m_values.FindAll(rhs => nextHP <= rhs);
+        if(reached.Count == m_buffCnt)
         {
             return; // 변경없이
         }
@@ -97,15 +97,15 @@ public class 투지증가 : RedBuffScript
         int atkSpd = 0;
         // Only the difference from the steps already applied is added, so repeated messages never
         // stack a step twice.
-        if(list.Count < m_buffCnt)
+        if(reached.Count < m_buffCnt)
         {
-            diff = m_buffCnt - list.Count;
+            diff = m_buffCnt - reached.Count;
             atk = RedParam[Param.Param3] * diff * -1;
             atkSpd = RedParam[Param.Param4] * diff * -1;
         }
-        else if (list.Count > m_buffCnt)
+        else if (reached.Count > m_buffCnt)
         {
-            diff = list.Count - m_buffCnt;
+            diff = reached.Count - m_buffCnt;
             atk = RedParam[Param.Param3] * diff;
             atkSpd = RedParam[Param.Param4] * diff;
         }
@@ -115,7 +115,7 @@ public class 투지증가 : RedBuffScript
         // reapplied after the change.
         Receiver.Status.Add(StatusType.Base, ValueType.AtkSpd, atkSpd);
         ActorScript.ApplyAtkSpd(Receiver);
-        m_buffCnt = list.Count;
+        m_buffCnt = reached.Count;
     }
 
 }

@@ -57,8 +57,8 @@ public class 독바르기 : RedBuffScript
 			return;
 
 		// Roll 0 to 99 against a percent chance; 0 disables the proc and 100 makes it certain.
-		int ate = UnityEngine.Random.Range(0, 100);
-		if (ate >= m_probability)
+		int probability = UnityEngine.Random.Range(0, 100);
+		if (probability >= m_probability)
 			return;
 
 		// Spawns at the struck target's world position rather than an offset.

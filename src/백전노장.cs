@@ -53,11 +53,11 @@ public class 백전노장 : RedBuffScript
 			return;
 
 		int maxhp = Receiver.Status.GetValue(StatusType.base_, ValueType.hp);
-		int AbiProb1 = Mathf.RoundToInt(maxhp * 0.1f);
+		int threshold = Mathf.RoundToInt(maxhp * 0.1f);
 
 		// Only hits larger than 10% of max HP are rescaled. Example: with max HP 2000, a 300 hit
 		// at ratio 0.5 becomes 150.
-		if (battleMsg.Value > AbiProb1)
+		if (battleMsg.Value > threshold)
 		{
             int addhp = Mathf.RoundToInt(battleMsg.Value * m_dmgRatio);
 			battleMsg.Value = addhp;

@@ -57,8 +57,8 @@ public class 화염지배 : RedBuffScript
 			return;
 
 		// Procs only against burning targets, then rolls 0 to 99 against the percent chance.
-		int ate = UnityEngine.Random.Range(0, 100);
-		if (ate >= m_probability)
+		int probability = UnityEngine.Random.Range(0, 100);
+		if (probability >= m_probability)
 			return;
 
 		ActorScript.CreateTrigger("AsuraPT3", RedParam, Receiver, battleMsg.Receiver, Vector3.up);

@@ -59,8 +59,8 @@ public class 화염천부 : RedBuffScript
 		if (false == battleMsg.HasAtkAttribute(AtkAttribute.Normal))
 			return;
 
-		int ate = Random.Range(0, 100);
-		if (ate >= m_probability)
+		int probability = Random.Range(0, 100);
+		if (probability >= m_probability)
 			return;
 
 		ActorScript.CreateTrigger("XushuPT3", RedParam, Receiver, battleMsg.Receiver, Vector3.up);

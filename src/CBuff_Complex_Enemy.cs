@@ -21,8 +21,7 @@ public class 물아일체적 : RedBuffScript
 
     public override void OnBegin()
     {
-        int value = RedParam[Param.Param10];
-        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, -value);
+        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, -RedParam[Param.Param10]);
     }
 
     public override void OnRepeat()
@@ -36,8 +35,7 @@ public class 물아일체적 : RedBuffScript
 
     public override void OnEnd()
     {
-        int value = RedParam[Param.Param10];
-        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, value);
+        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, RedParam[Param.Param10]);
     }
 
     public override void OnReset()

@@ -21,8 +21,7 @@ public class 물아일체나 : RedBuffScript
 
     public override void OnBegin()
     {
-        int value = RedParam[Param.Param9];
-        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, value);
+        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, RedParam[Param.Param9]);
     }
 
     public override void OnRepeat()
@@ -36,8 +35,7 @@ public class 물아일체나 : RedBuffScript
 
     public override void OnEnd()
     {
-        int value = RedParam[Param.Param9];
-        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, -value);
+        Receiver.Status.Add(StatusType.Ratio, ValueType.DefPower, -RedParam[Param.Param9]);
     }
 
     public override void OnReset()

@@ -55,7 +55,6 @@ public class 불의신강림 : RedBuffScript
             return;
         }
         // For example, a 100 damage hit with a ratio of 0.25 becomes 125.
-        int dmg = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
-        battleMsg.Value = dmg;
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
     }
 }

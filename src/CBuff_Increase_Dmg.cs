@@ -54,7 +54,6 @@ public class 철갑탄 : RedBuffScript
             return; // 처리대상 아니면
         }
         // For example, 80 damage with a ratio of 0.5 becomes 120.
-        int dmg = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
-        battleMsg.Value = dmg;
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
     }
 }

@@ -51,7 +51,6 @@ public class 절세가인 : RedBuffScript
         }
         // For example, 200 damage with 300 (30%) becomes 140. Values above 1000 would turn the
         // damage negative.
-        int dmg = Mathf.RoundToInt(battleMsg.Value - (battleMsg.Value * m_dmgRatio));
-        battleMsg.Value = dmg; // 메시지가 감소된다.
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value - (battleMsg.Value * m_dmgRatio)); // 메시지가 감소된다.
     }
 }

@@ -61,7 +61,6 @@ public class Seriously : RedBuffScript
 
         // Incoming hits are scaled by one minus the ratio, then rounded, e.g. 100 damage with a
         // ratio of 0.3 becomes 70.
-        int value = Mathf.RoundToInt(battleMsg.Value - (battleMsg.Value * m_ratio));
-        battleMsg.Value = value;
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value - (battleMsg.Value * m_ratio));
     }
 }

@@ -58,7 +58,6 @@ public class 고정도 : RedBuffScript
 		if (false == battleMsg.Receiver.HasAbnormal(Abnormal.Stun))
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

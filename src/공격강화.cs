@@ -62,7 +62,6 @@ public class 공격강화 : RedBuffScript
 		if(battleMsg.HasAtkAttribute(AtkAttribute.basic) == false)return ;
 		
 		// The result is rounded to a whole number: 0.2 on a 13 hit gives 15.6, which becomes 16.
-		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = sum;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -74,7 +74,6 @@ public class 낙인 : RedBuffScript
 		m_count.Data = 0;
 
 		// Thousandths: 500 makes the third hit of 600 into 900.
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -35,7 +35,6 @@ public class 냉기강화 : RedBuffScript
 			return;
 
 		// For example 1000 damage at a ratio of 0.3 becomes 1300.
-		int value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
 	}
 }

@@ -55,7 +55,6 @@ public class 노당익장 : RedBuffScript
         if (battleMsg.MsgType != BattleMsgType.Attack || battleMsg.Receiver.IsDead() || !battleMsg.Receiver.HasAbnormal(Abnormal.Bleeding))
             return;
 
-        int valueByRatio = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-        battleMsg.Value = valueByRatio;
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
     }
 }

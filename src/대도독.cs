@@ -61,7 +61,6 @@ public class 대도독 : RedBuffScript
 		if (!battleMsg.Receiver.HasAbnormal(Abnormal.Burn))
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -64,7 +64,6 @@ public class 대장군 : RedBuffScript
 		if(battleMsg.Receiver.HasAbnormal(Abnormal.stun) == false)return ;
 
 		// Thousandths ratio: durr 300 turns a 100 hit on a stunned target into 130.
-		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = sum;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -54,7 +54,6 @@ public class 목표지정 : RedBuffScript {
 		if (battleMsg.MsgType != BattleMsgType.Damage)
 			return;
 
-		var damage = battleMsg.Value + battleMsg.Value * m_dmgRatio;
-		battleMsg.Value = Mathf.RoundToInt(damage);
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
     }
 }

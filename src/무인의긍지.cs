@@ -59,8 +59,7 @@ public class 무인의긍지 : RedBuffScript {
            battleMsg.Receiver.HasAbnormal(Abnormal.bleed) == false)
             return;
 
-        var damage = battleMsg.Value + battleMsg.Value * m_dmgRatio;
-        battleMsg.Value = Mathf.RoundToInt(damage);
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
     }
 
 

@@ -60,8 +60,7 @@ public class 반사신경 : RedBuffScript
             SingleTon<TimeCommandManager>.Instance.Unregister(m_timeCommand);
             if (0 != m_overlapCnt)
             {
-                int value = m_overlapCnt * m_dodge;
-                Receiver.Status.Add(StatusType.ADD3, ValueType.H, -value);
+                Receiver.Status.Add(StatusType.ADD3, ValueType.H, -(m_overlapCnt * m_dodge));
             }
             m_overlapCnt = 0;
             m_timeCommand = null;
@@ -99,8 +98,7 @@ public class 반사신경 : RedBuffScript
         // will not remove them again.
         m_timeCommand = SingleTon<TimeCommandManager>.Instance.Register(LifeTime, false, true, TimerType.DELTA_TIME, () =>
         {
-            int value = m_overlapCnt * m_dodge;
-            Receiver.Status.Add(StatusType.ADD3, ValueType.H, -value);
+            Receiver.Status.Add(StatusType.ADD3, ValueType.H, -(m_overlapCnt * m_dodge));
             m_overlapCnt = 0;
             m_timeCommand = null;
         });

@@ -59,8 +59,7 @@ public class 백전노장 : RedBuffScript
 		// at ratio 0.5 becomes 150.
 		if (battleMsg.Value > threshold)
 		{
-            int addhp = Mathf.RoundToInt(battleMsg.Value * m_dmgRatio);
-			battleMsg.Value = addhp;
+			battleMsg.Value = Mathf.RoundToInt(battleMsg.Value * m_dmgRatio);
 		}
 	}
 }

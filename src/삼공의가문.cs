@@ -65,7 +65,6 @@ public class 삼공의가문 : RedBuffScript
 		if (!battleMsg.Receiver.HasAbnormal(Abnormal.Burn))
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * _dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * _dmgRatio);
 	}
 }

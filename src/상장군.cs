@@ -56,7 +56,6 @@ public class 상장군 : RedBuffScript
 			return;
 		}
 		
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -68,8 +68,7 @@ public class 상처내기 : RedBuffScript
 		if (probability >= m_probability) return;
 		
 		// Thousandths ratio: durr 500 turns a 200 hit into 300.
-		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = sum;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 
 		// The trigger is created only when the roll succeeds, after the damage has been raised.
 		ActorScript.CreateTrigger("LuxunPT3", RedParam, Receiver, battleMsg.Receiver, Vector3.up);

@@ -55,13 +55,11 @@ public class 약자공격 : RedBuffScript
 		if (battleMsg.MsgType != BattleMsgType.Dmg)
 			return;
 
-		var receiver = battleMsg.Receiver;
 		// Targets exactly at the threshold still get the bonus since only greater HP ratios are
 		// skipped.
-		if (receiver.Status.HPRatio > m_hpRatio)
+		if (battleMsg.Receiver.Status.HPRatio > m_hpRatio)
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

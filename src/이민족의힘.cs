@@ -34,7 +34,6 @@ public class 이민족의힘 : RedBuffScript
 			return;
 
 		// Value8 is per mille, so 500 turns 200 damage into 300.
-		int value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
 	}
 }

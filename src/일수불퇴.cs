@@ -55,7 +55,6 @@ public class 일수불퇴 : RedBuffScript {
 		if (battleMsg.MsgType != BattleMsgType.Damage || !battleMsg.Receiver.HasAbnormal(Abnormal.fear))
 			return;
 
-		var damage = battleMsg.Value + battleMsg.Value * m_dmgRatio;
-		battleMsg.Value = Mathf.RoundToInt(damage);
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -67,7 +67,6 @@ public class 전략연구 : RedBuffScript
 		
 		// A negative product is clamped to zero, so the bonus never shrinks a heal. For example,
 		// 1000 with a ratio of 0.15 gives 1150.
-		int value = Mathf.RoundToInt(battleMsg.Value + Mathf.Max(0, battleMsg.Value * m_healRatio));
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + Mathf.Max(0, battleMsg.Value * m_healRatio));
 	}
 }

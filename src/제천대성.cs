@@ -60,8 +60,7 @@ public class 제천대성 : RedBuffScript
 		// becomes 125.
 		if (battleMsg.Receiver.HasAbnormal(Abnormal.BLEEDING))
 		{
-			int value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
-			battleMsg.Value = value;
+			battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + (battleMsg.Value * m_dmgRatio));
 		}
 	}
 }

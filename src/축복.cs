@@ -59,8 +59,6 @@ public class 축복 : RedBuffScript
 
         // The Max with 0 stops a negative ratio from shrinking the heal. With -200 a 50 heal stays
         // 50; with 200 it becomes 60.
-        int value = Mathf.RoundToInt(battleMsg.Value + Mathf.Max(0.0f, battleMsg.Value * m_ratio));
-
-        battleMsg.Value = value;
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + Mathf.Max(0.0f, battleMsg.Value * m_ratio));
     }
 }

@@ -57,8 +57,7 @@ public class 치명적인매력 : RedBuffScript
 			return;
 
 		// Value8 is per-mille: 500 makes a 1000 critical hit deal 1500.
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 
 		ActorScript.CreateTrigger("XiaoqiaoPT2", RedParam, Receiver, battleMsg.Receiver, Vector3.up);
 	}

@@ -59,7 +59,6 @@ public class 치명적인행동 : RedBuffScript
 		if (false == battleMsg.Receiver.HasAbnormal(Abnormal.Pain))
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -63,7 +63,6 @@ public class 하북의패자 : RedBuffScript
 		if (!battleMsg.Receiver.HasAbnormal(Abnormal.Stun))
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -65,7 +65,6 @@ public class 한중왕 : RedBuffScript
 		// Only attacks on targets that are already stunned are boosted.
 		if (!battleMsg.Receiver.HasAbnormal(Abnormal.stun)) return;
 
-		int sum = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = sum;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -54,7 +54,6 @@ public class 허저백전노장 : RedBuffScript {
         if(battleMsg.MsgType != BattleMsgType.Damage || Receiver.Status.HPRatio > m_hpRatio)
             return;
 
-        var damage = battleMsg.Value - battleMsg.Value * m_dmgRatio;
-        battleMsg.Value = Mathf.RoundToInt(damage);
+        battleMsg.Value = Mathf.RoundToInt(battleMsg.Value - battleMsg.Value * m_dmgRatio);
     }
 }

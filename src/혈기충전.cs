@@ -56,7 +56,6 @@ public class 혈기충전 : RedBuffScript
 		if (battleMsg.MsgType != BattleMsgType.Heal)
 			return;
 
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_ratio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_ratio);
 	}
 }

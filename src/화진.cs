@@ -61,7 +61,6 @@ public class 화진 : RedBuffScript
 			return;
 
 		// Rounded to the nearest integer after scaling, since BattleMsg.Value is integral.
-		int value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
-		battleMsg.Value = value;
+		battleMsg.Value = Mathf.RoundToInt(battleMsg.Value + battleMsg.Value * m_dmgRatio);
 	}
 }

@@ -70,6 +70,24 @@ namespace Red.Tests
             Assert.True(hero.Status.HP < hp);
         }
 
+        // A battle AI can lose its target between its check and its move (a temptation resets it): the
+        // lost target is out of every range and a move toward it goes nowhere, so the walk ends in Idle.
+        [Fact]
+        public void AMoveTowardALostTargetGoesNowhere()
+        {
+            Scene.New();
+            RedCharacter hero = Scene.Still("Zhangfei", "Player");
+            hero.ResetTarget();
+
+            Assert.Equal(float.PositiveInfinity, ActorScript.GetDistance(hero, hero.Target));
+            Assert.True(ActorScript.SetAction(hero, "MoveToPos"));
+            ActorScript.MoveTo(hero, hero.Target);
+            Scene.Run(0.5f);
+
+            Assert.Equal(Vector3.zero, hero.transform.position);
+            Assert.Equal("Idle", hero.CurrentAction.name);
+        }
+
         // The whole scene: a party under its leader meets a group of enemies and one side falls.
         [Fact]
         public void BattleOfPartyAndEnemiesReachesAResult()

@@ -88,9 +88,11 @@ public partial class ActorScript
         actor.transform.LookAt(target.position);
     }
 
-    /// <summary>Walks toward a character, following it, until close to it.</summary>
+    /// <summary>Walks toward a character, following it, until close to it; with no character there is nowhere to go.</summary>
     public static void MoveTo(RedCharacter actor, RedCharacter target)
     {
+        if (!target)
+            return;
         actor.MoveController.MoveTo(target, target.transform.position);
     }
 

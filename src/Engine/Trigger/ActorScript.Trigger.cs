@@ -117,8 +117,11 @@ public partial class ActorScript
         return !IsDead(actor.Target) && GetDistance(actor, actor.Target) <= range;
     }
 
+    /// <summary>The ground distance between two characters; no second character is out of every range.</summary>
     public static float GetDistance(RedCharacter a, RedCharacter b)
     {
+        if (!b)
+            return float.PositiveInfinity;
         return Flat(a.transform.position - b.transform.position).magnitude;
     }
 

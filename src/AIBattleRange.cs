@@ -89,8 +89,7 @@ public class AIBattleRange : ActorScript, IAIScript
             {
                 if (ActorScript.SetAction(Actor, "Attack"))
                 {
-                    var atkSpd = GetAtkSpd(Actor);
-                    yield return Suspender.Do(atkSpd);
+                    yield return Suspender.Do(GetAtkSpd(Actor));
                 }
                 else
                 {
